@@ -22,21 +22,33 @@ public class FadeInOut : MonoBehaviour
 	private int fadeDir;
 	public virtual void OnGUI()
 	{
+		alpha = Mathf.Clamp01( alpha + fadeDir * fadeSpeed * Time.deltaTime );
+		if (alpha <= 0)
+			return;
+		GUI.color = new Color( 1, 1, 1, alpha );
+		GUI.depth = drawDepth;
+		GUI.DrawTexture( new Rect( 0, 0, Screen.width, Screen.height ), fadeOutTexture );
 	}
 	public virtual void fadeIn()
 	{
+		fadeDir = -1;
 	}
 	public virtual void fadeInFast()
 	{
+		fadeDir = -2;
 	}
 	public virtual void fadeOutFast()
 	{
+		fadeDir = 2;
 	}
 	public virtual void fadeOut()
 	{
+		fadeDir = 1;
 	}
 	public virtual void Start()
 	{
+		alpha = 1;
+		fadeIn();
 	}
 	public virtual void Main()
 	{

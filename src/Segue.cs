@@ -40,39 +40,120 @@ public class SegueManager : MonoBehaviour
 	private AudioSource ptrCameraAudioSource;
 	public virtual void Awake()
 	{
+		curcam = Camera.main.gameObject;
+		ptrCameraAudioSource = curcam.GetComponent<AudioSource>();
 	}
 	public virtual void Start()
 	{
+		ptrCameraAudioSource.PlayOneShot( themeClip );
+		curcam_timer = 20;
+		if (curview_index < views.Length)
+		{
+			curcam.transform.position = views[curview_index].camera.transform.position;
+			curcam.transform.rotation = views[curview_index].camera.transform.rotation;
+		}
+		MoveTubbiesToStartingWPs();
 	}
 	public virtual void MoveTubbiesToStartingWPs()
 	{
+		var names = new[] { "TinkyWinky", "Dipsy", "LaaLaa", "Po" };
+		for (int i = 0; i < 4; i++)
+			if (curview_index < views.Length && i < views[curview_index].starting_wps.Length)
+				GameObject.Find( names[i] ).GetComponent<TubbySegueActivity>().SetStartingWP( views[curview_index].starting_wps[i] );
 	}
 	public virtual void Update()
 	{
+		var o = Input.deviceOrientation;
+		if (o == DeviceOrientation.LandscapeLeft || o == DeviceOrientation.LandscapeRight)
+			Screen.orientation = (ScreenOrientation)o;
+		UpdateTouches();
+		var v = curcam_state < CameraState.MovingToMeetingPoint ? views : meetingpoint_views;
+		if (curcam_state != CameraState.LookingAtTubby && curview_index < v.Length)
+		{
+			curcam.transform.position = Vector3.Lerp( curcam.transform.position, v[curview_index].camera.transform.position, Time.deltaTime );
+			curcam.transform.rotation = Quaternion.Slerp( curcam.transform.rotation, v[curview_index].camera.transform.rotation, 2 * Time.deltaTime );
+		}
+		switch (curcam_state)
+		{
+			case CameraState.MainView: UpdateCamMainView(); break;
+			case CameraState.LookingAtTubby: UpdateCamLookingAtTubby(); break;
+			case CameraState.MovingToMeetingPoint: UpdateCamMovingToMeetingPoint(); break;
+			case CameraState.InMeetingPoint: UpdateCamInMeetingPoint(); break;
+			case CameraState.LeavingMeetingPoint: UpdateCamLeavingMeetingPoint(); break;
+			case CameraState.ReturnToMainMenu: UpdateCamReturnToMainMenu(); break;
+			case CameraState.ExitSegue: UpdateExitSegue(); break;
+		}
 	}
 	public virtual void UpdateTouches()
 	{
+		lasttouch_timer += Time.deltaTime;
+		foreach (var t in Input.touches)
+			if (t.phase == TouchPhase.Began)
+			{
+				var corner = t.position.y > Screen.height * 0.8f && (t.position.x < Screen.width * 0.2f || t.position.x > Screen.width * 0.8f);
+				if (corner && touch_doubletap && lasttouch_timer < 0.5f)
+				{
+					curcam_state = CameraState.ReturnToMainMenu;
+					returntomainmenu_timer = 1.5f;
+					curcam.GetComponent<FadeInOut>().fadeOut();
+				}
+				touch_doubletap = corner;
+				lasttouch_timer = 0;
+				RaycastHit hit;
+				if (curcam_state == CameraState.MainView && Physics.Raycast( curcam.camera.ScreenPointToRay( t.position ), out hit ))
+				{
+					touchCount++;
+					curcam_lookatobject = hit.transform.gameObject;
+					curcam_lookatobject.GetComponent<TubbySegueActivity>().OnTouched();
+					curcam_state = CameraState.LookingAtTubby;
+				}
+			}
 	}
 	public virtual void UpdateExitSegue()
 	{
+		if ((endsegue_timer -= Time.deltaTime) < 0)
+			GetComponent<GameSequenceScript>().enabled = true;
 	}
 	public virtual void UpdateCamReturnToMainMenu()
 	{
+		if ((returntomainmenu_timer -= Time.deltaTime) < 0)
+			Application.LoadLevel( 0 );
 	}
 	public virtual void UpdateCamLeavingMeetingPoint()
 	{
+		curcam.GetComponent<FadeInOut>().fadeOut();
+		endsegue_timer = 1.5f;
+		curcam_state = CameraState.ExitSegue;
 	}
 	public virtual void UpdateCamInMeetingPoint()
 	{
+		if ((meetingpoint_timer -= Time.deltaTime) < 0)
+			curcam_state = CameraState.LeavingMeetingPoint;
 	}
 	public virtual void UpdateCamMovingToMeetingPoint()
 	{
+		if ((curcam_timer -= Time.deltaTime) > 0)
+			return;
+		meetingpoint_timer = 5;
+		curcam_state = CameraState.InMeetingPoint;
 	}
 	public virtual void UpdateCamLookingAtTubby()
 	{
+		curcam.transform.rotation = Quaternion.Slerp( curcam.transform.rotation, Quaternion.LookRotation( curcam_lookatobject.transform.position - curcam.transform.position ), 2 * Time.deltaTime );
+		curcam_timer -= Time.deltaTime;
+		if (lasttouch_timer > 3)
+			curcam_state = CameraState.MainView;
 	}
 	public virtual void UpdateCamMainView()
 	{
+		if ((curcam_timer -= Time.deltaTime) > 0)
+			return;
+		var names = new[] { "TinkyWinky", "Dipsy", "LaaLaa", "Po" };
+		for (int i = 0; i < 4; i++)
+			if (curview_index < meetingpoint_views.Length && i < meetingpoint_views[curview_index].starting_wps.Length)
+				GameObject.Find( names[i] ).GetComponent<TubbySegueActivity>().SetMeetingPlaceWP( meetingpoint_views[curview_index].starting_wps[i] );
+		curcam_timer = 4;
+		curcam_state = CameraState.MovingToMeetingPoint;
 	}
 	public virtual void Main()
 	{

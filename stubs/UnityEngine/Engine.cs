@@ -1,0 +1,439 @@
+// Stand-in for the Unity engine, not the engine: only the members that src/ and the example call. It runs a
+// frame loop, a pinhole camera and rays against sphere colliders, and logs what a player would see and hear.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using M = System.MathF;
+
+namespace UnityEngine;
+
+public static class Engine
+{
+	public static List<GameObject> objects = new();
+	public static int nextLevel = -1;
+	public static string drawn = "", lastDrawn = "";
+	public static Action afterFrame;
+	public static void Log(string line) => Console.WriteLine($"{Time.time:0.00} {line}");
+	public static void Reset()
+	{
+		objects.Clear();
+		(Time.time, lastDrawn, Screen.width, Screen.height, Input.deviceOrientation) = (0, "", 480, 320, 0);
+		Random.rng = new System.Random(1);
+	}
+	static Behaviour[] Live() => objects.ToArray().Where(o => o.active).SelectMany(o => o.GetComponents<Behaviour>()).ToArray();
+	public static void Call(Component c, string method) => c.GetType().GetMethod(method, Type.EmptyTypes)?.Invoke(c, null);
+	public static void Frame()
+	{
+		foreach (var b in Live().Where(b => !b.awoke))
+		{
+			b.awoke = true;
+			Call(b, "Awake");
+		}
+		foreach (var b in Live().Where(b => b.enabled && !b.started))
+		{
+			b.started = true;
+			Call(b, "Start");
+		}
+		foreach (var b in Live().Where(b => b.enabled && b.gameObject.active)) Call(b, "Update");
+		drawn = "";
+		foreach (var b in Live().Where(b => b.enabled))
+		{
+			(GUI.color, GUI.angle) = (b is GUITexture g ? g.color : Color.white, 0);
+			if (b is GUITexture t) GUI.DrawTexture(new Rect(), t.texture);
+			Call(b, "OnGUI");
+		}
+		var names = string.Join(" ", drawn.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(d => d.Split('@')[0]));
+		if (names != lastDrawn) Log("draw " + names);
+		lastDrawn = names;
+		afterFrame?.Invoke();
+		Time.time += Time.deltaTime;
+	}
+}
+
+public class Object
+{
+	public virtual string name { get; set; }
+	public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+	{
+		var g = ((GameObject)original).Clone(null);
+		(g.transform.position, g.transform.rotation) = (position, rotation);
+		return g;
+	}
+	public static void Destroy(Object obj)
+	{
+		var t = ((GameObject)obj).transform;
+		t.parent = null;
+		foreach (var c in t.children.ToArray()) Destroy(c.gameObject);
+		Engine.objects.Remove(t.gameObject);
+	}
+	internal Object Copy() => (Object)MemberwiseClone();
+}
+
+public class GameObject : Object
+{
+	public bool active = true;
+	public List<Component> components = new();
+	public GameObject(string name)
+	{
+		this.name = name;
+		AddComponent<Transform>();
+		Engine.objects.Add(this);
+	}
+	public Transform transform => GetComponent<Transform>();
+	public Animation animation => GetComponent<Animation>();
+	public Camera camera => GetComponent<Camera>();
+	public T AddComponent<T>() where T : Component, new() => Attach(new T());
+	T Attach<T>(T c) where T : Component
+	{
+		c.gameObject = this;
+		components.Add(c);
+		return c;
+	}
+	public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+	public T[] GetComponents<T>() => components.OfType<T>().ToArray();
+	public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.active && o.name == name);
+	internal GameObject Clone(Transform parent)
+	{
+		var g = new GameObject(parent != null ? name : name + "(Clone)") { active = active };
+		g.components.Clear();
+		foreach (var c in components) g.Attach((Component)c.Copy());
+		g.transform.children = new();
+		g.transform.parent = parent;
+		foreach (var c in transform.children) c.gameObject.Clone(g.transform);
+		return g;
+	}
+}
+
+public class Component : Object
+{
+	public GameObject gameObject;
+	public override string name { get => gameObject.name; set => gameObject.name = value; }
+	public Transform transform => gameObject.transform;
+	public Animation animation => gameObject.animation;
+	public Camera camera => gameObject.camera;
+	public T GetComponent<T>() => gameObject.GetComponent<T>();
+}
+
+public class Behaviour : Component
+{
+	public bool enabled = true;
+	internal bool awoke, started;
+}
+
+public class MonoBehaviour : Behaviour
+{
+}
+
+public class Transform : Component, IEnumerable
+{
+	Vector3 p;
+	Transform up;
+	internal List<Transform> children = new();
+	public Quaternion rotation;
+	public Vector3 position
+	{
+		get => p;
+		set
+		{
+			foreach (var c in children) c.position += value - p;
+			p = value;
+		}
+	}
+	public Transform parent
+	{
+		get => up;
+		set
+		{
+			up?.children.Remove(this);
+			up = value;
+			up?.children.Add(this);
+		}
+	}
+	public Vector3 forward => rotation * Vector3.forward;
+	public void LookAt(Vector3 worldPosition) => rotation = Quaternion.LookRotation(worldPosition - p);
+	public IEnumerator GetEnumerator() => children.GetEnumerator();
+}
+
+public struct Vector2
+{
+	public float x, y;
+	public Vector2(float x, float y) => (this.x, this.y) = (x, y);
+	public static implicit operator Vector3(Vector2 v) => new(v.x, v.y, 0);
+	public static implicit operator Vector2(Vector3 v) => new(v.x, v.y);
+}
+
+public struct Vector3
+{
+	public float x, y, z;
+	public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
+	public static Vector3 zero => new();
+	public static Vector3 forward => new(0, 0, 1);
+	public static Vector3 up => new(0, 1, 0);
+	public static Vector3 right => new(1, 0, 0);
+	public float magnitude => M.Sqrt(Dot(this, this));
+	public Vector3 normalized => this / magnitude;
+	public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
+	public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
+	public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Mathf.Clamp01(t);
+	public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
+	public static Vector3 operator -(Vector3 a, Vector3 b) => a + b * -1;
+	public static Vector3 operator *(Vector3 a, float d) => new(a.x * d, a.y * d, a.z * d);
+	public static Vector3 operator /(Vector3 a, float d) => a * (1 / d);
+	public override string ToString() => $"({x:0.0}, {y:0.0}, {z:0.0})";
+}
+
+/// <summary>A rotation kept as pitch and yaw, without roll.</summary>
+public struct Quaternion
+{
+	float pitch, yaw;
+	public static Quaternion identity => new();
+	public static Quaternion Euler(float x, float y, float z) => new() { pitch = x, yaw = y };
+	public static Quaternion LookRotation(Vector3 forward) => Euler(M.Atan2(-forward.y, M.Sqrt(forward.x * forward.x + forward.z * forward.z)) * Mathf.Rad2Deg, M.Atan2(forward.x, forward.z) * Mathf.Rad2Deg, 0);
+	public static Quaternion Slerp(Quaternion a, Quaternion b, float t) => Euler(Mathf.LerpAngle(a.pitch, b.pitch, t), Mathf.LerpAngle(a.yaw, b.yaw, t), 0);
+	public static Vector3 operator *(Quaternion q, Vector3 v)
+	{
+		float p = q.pitch * Mathf.Deg2Rad, w = q.yaw * Mathf.Deg2Rad, y = v.y * M.Cos(p) - v.z * M.Sin(p), z = v.y * M.Sin(p) + v.z * M.Cos(p);
+		return new(v.x * M.Cos(w) + z * M.Sin(w), y, z * M.Cos(w) - v.x * M.Sin(w));
+	}
+}
+
+public static class Mathf
+{
+	public const float Deg2Rad = M.PI / 180, Rad2Deg = 180 / M.PI;
+	public static float Clamp(float value, float min, float max) => M.Max(min, M.Min(max, value));
+	public static float Clamp01(float value) => Clamp(value, 0, 1);
+	public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
+	public static float LerpAngle(float a, float b, float t) => a + (((b - a) % 360 + 540) % 360 - 180) * Clamp01(t);
+}
+
+public static class Random
+{
+	internal static System.Random rng;
+	public static float value => (float)rng.NextDouble();
+	public static float Range(float min, float max) => min + value * (max - min);
+	public static int Range(int min, int max) => rng.Next(min, max);
+}
+
+public struct Ray
+{
+	public Vector3 origin, direction;
+}
+
+public struct RaycastHit
+{
+	public Transform transform;
+}
+
+public class SphereCollider : Component
+{
+	public float radius = 0.5f;
+}
+
+public static class Physics
+{
+	public static bool Raycast(Ray ray, out RaycastHit hitInfo)
+	{
+		hitInfo = new();
+		float best = float.MaxValue;
+		foreach (var c in Engine.objects.Where(o => o.active).SelectMany(o => o.GetComponents<SphereCollider>()))
+		{
+			var o = c.transform.position - ray.origin;
+			float t = Vector3.Dot(o, ray.direction);
+			if (t > 0 && t < best && Vector3.Dot(o, o) - t * t <= c.radius * c.radius) (best, hitInfo.transform) = (t, c.transform);
+		}
+		return hitInfo.transform != null;
+	}
+}
+
+public class Camera : Behaviour
+{
+	public static Camera main => Engine.objects.Select(o => o.camera).FirstOrDefault(c => c != null && c.gameObject.active);
+	float Focal => Screen.height / 2 / M.Tan(30 * Mathf.Deg2Rad);
+	public Ray ScreenPointToRay(Vector3 position) => new() { origin = transform.position, direction = (transform.rotation * new Vector3(position.x - Screen.width / 2f, position.y - Screen.height / 2f, Focal)).normalized };
+	public Vector3 WorldToScreenPoint(Vector3 position)
+	{
+		var (q, d) = (transform.rotation, position - transform.position);
+		float z = Vector3.Dot(d, q * Vector3.forward);
+		return new(Screen.width / 2f + Vector3.Dot(d, q * Vector3.right) * Focal / z, Screen.height / 2f + Vector3.Dot(d, q * Vector3.up) * Focal / z, z);
+	}
+}
+
+/// <summary>A blank clip: a second of silence.</summary>
+public class AudioClip : Object
+{
+	public float length = 1;
+}
+
+public class AudioSource : Behaviour
+{
+	float end;
+	public bool isPlaying => Time.time < end;
+	public void PlayOneShot(AudioClip clip)
+	{
+		Engine.Log("sound " + clip.name);
+		end = M.Max(end, Time.time + clip.length);
+	}
+}
+
+public class AnimationState
+{
+	public float length = 1;
+}
+
+/// <summary>Plays blank clips of a second each, by name, and logs each change of clip.</summary>
+public class Animation : Behaviour
+{
+	public string playing;
+	float start;
+	public AnimationState this[string name] => new();
+	public bool isPlaying => Time.time - start < 1;
+	public bool IsPlaying(string name) => isPlaying && playing == name;
+	public void CrossFade(string animation) => Play(animation);
+	public void Play(string animation)
+	{
+		if (playing != animation) Engine.Log($"anim {name} {animation}");
+		(playing, start) = (animation, Time.time);
+	}
+}
+
+public class ParticleEmitter : Component
+{
+	bool on;
+	public bool emit
+	{
+		get => on;
+		set
+		{
+			if (on != value) Engine.Log($"particles {name} {value}");
+			on = value;
+		}
+	}
+}
+
+public class ParticleRenderer : Component
+{
+}
+
+public class Texture : Object
+{
+	public int width, height;
+}
+
+public class Texture2D : Texture
+{
+	public Texture2D(int width, int height) => (this.width, this.height) = (width, height);
+}
+
+public struct Color
+{
+	public float r, g, b, a;
+	public Color(float r, float g, float b, float a) => (this.r, this.g, this.b, this.a) = (r, g, b, a);
+	public static Color white => new(1, 1, 1, 1);
+	public static Color red => new(1, 0, 0, 1);
+	public static Color green => new(0, 1, 0, 1);
+	public static Color blue => new(0, 0, 1, 1);
+	public override string ToString() => $"RGBA({r:0.0}, {g:0.0}, {b:0.0}, {a:0.0})";
+}
+
+public struct Rect
+{
+	public Rect(float x, float y, float width, float height)
+	{
+	}
+}
+
+public class GUITexture : Behaviour
+{
+	public Texture texture;
+	public Color color = new(0.5f, 0.5f, 0.5f, 0.5f);
+}
+
+public static class GUI
+{
+	public static Color color;
+	public static int depth;
+	internal static float angle;
+	public static void DrawTexture(Rect position, Texture image) => Engine.drawn += $" {image.name}@{color.a:0.00}" + (angle != 0 ? $"@{angle:0}" : "");
+}
+
+public static class GUIUtility
+{
+	public static void RotateAroundPivot(float angle, Vector2 pivotPoint) => GUI.angle += angle;
+}
+
+public static class Gizmos
+{
+	public static Color color;
+	public static void DrawSphere(Vector3 center, float radius) => Engine.Log($"gizmo sphere {color} {center} {radius}");
+	public static void DrawLine(Vector3 from, Vector3 to) => Engine.Log($"gizmo line {color} {from} {to}");
+}
+
+public class ContextMenu : Attribute
+{
+	public ContextMenu(string name)
+	{
+	}
+}
+
+public enum TouchPhase { Began, Moved, Stationary, Ended }
+
+public struct Touch
+{
+	public Vector2 position;
+	public TouchPhase phase;
+}
+
+public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight }
+
+public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight }
+
+public static class Input
+{
+	public static Touch[] touches = { };
+	public static DeviceOrientation deviceOrientation;
+}
+
+public static class Screen
+{
+	public static int width, height;
+	static ScreenOrientation now = ScreenOrientation.LandscapeLeft;
+	public static ScreenOrientation orientation
+	{
+		get => now;
+		set
+		{
+			if (now != value) Engine.Log("screen " + value);
+			now = value;
+		}
+	}
+}
+
+public static class Time
+{
+	public static float time, deltaTime = 1 / 30f;
+}
+
+public class AsyncOperation
+{
+}
+
+public static class Application
+{
+	public static int loadedLevel, levelCount;
+	public static void LoadLevel(int index) => Engine.nextLevel = index;
+	public static AsyncOperation LoadLevelAsync(int index)
+	{
+		LoadLevel(index);
+		return new();
+	}
+}
+
+public static class Handheld
+{
+	public static bool PlayFullScreenMovie(string path)
+	{
+		Engine.Log("movie " + path);
+		return true;
+	}
+}
