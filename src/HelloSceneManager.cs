@@ -66,63 +66,200 @@ public class HelloSceneManager : MonoBehaviour
 	private AudioSource ptrCameraFxSource;
 	public virtual void Awake()
 	{
+		curcam = Camera.main.gameObject;
+		ptrCameraAudioSource = curcam.GetComponents<AudioSource>()[0];
+		ptrCameraFxSource = curcam.GetComponents<AudioSource>()[1];
+		intrologo = GameObject.Find( "intrologo" );
+		intrologo.active = false;
 	}
 	public virtual void Start()
 	{
+		random_laugh_timer = 5;
+		curcam_state = HELLOCameraState.PreMovie;
 	}
 	public virtual void UpdateCamPreMovie()
 	{
+		loading_object.active = true;
+		curcam_state = HELLOCameraState.PlayMovie;
 	}
 	public virtual void UpdateCamPlayMovie()
 	{
+		Handheld.PlayFullScreenMovie( "intro.mp4" );
+		movie_timer = 1;
+		curcam_state = HELLOCameraState.MovieDelay;
 	}
 	public virtual void UpdateCamMovieDelay()
 	{
+		if ((movie_timer -= Time.deltaTime) < 0)
+			curcam_state = HELLOCameraState.PostMovie;
 	}
 	public virtual void UpdateCamPostMovie()
 	{
+		loading_object.active = false;
+		curcam.GetComponent<FadeInOut>().fadeIn();
+		curcam_state = HELLOCameraState.StartUp;
 	}
 	public virtual void checkOrientation()
 	{
+		var o = Input.deviceOrientation;
+		if (o == DeviceOrientation.LandscapeLeft || o == DeviceOrientation.LandscapeRight)
+			Screen.orientation = (ScreenOrientation)o;
 	}
 	public virtual void Update()
 	{
+		checkOrientation();
+		UpdateTouches();
+		switch (curcam_state)
+		{
+			case HELLOCameraState.PreMovie: UpdateCamPreMovie(); break;
+			case HELLOCameraState.PlayMovie: UpdateCamPlayMovie(); break;
+			case HELLOCameraState.MovieDelay: UpdateCamMovieDelay(); break;
+			case HELLOCameraState.PostMovie: UpdateCamPostMovie(); break;
+			case HELLOCameraState.StartUp: UpdateCamStartUp(); break;
+			case HELLOCameraState.Intro: UpdateCamIntro(); break;
+			case HELLOCameraState.JumpingOut: UpdateCamJumpingOut(); break;
+			case HELLOCameraState.Idling: UpdateCamIdling(); break;
+			case HELLOCameraState.WaitingForTouches: UpdateWaitingForTouches(); break;
+			case HELLOCameraState.FadingToExit: UpdateFadingToExit(); break;
+			case HELLOCameraState.ReturnToMainMenu: UpdateReturnToMainMenu(); break;
+			case HELLOCameraState.LoadingLevel: UpdateLoadingLevel(); break;
+			case HELLOCameraState.LoadingLevelAfterMovie: UpdateLoadingLevelAfterMovie(); break;
+		}
 	}
 	public virtual void UpdateLoadingLevelAfterMovie()
 	{
+		loadingscreen_obj.GetComponent<GameSequenceScript>().LoadNextGame( false );
 	}
 	public virtual void UpdateLoadingLevel()
 	{
+		loadingscreen_obj.active = true;
 	}
 	public virtual void UpdateReturnToMainMenu()
 	{
+		if ((returntomainmenu_timer -= Time.deltaTime) < 0)
+			Application.LoadLevel( 0 );
 	}
 	public virtual void UpdateCamStartUp()
 	{
+		ptrCameraAudioSource.PlayOneShot( themeClip );
+		ptrCameraFxSource.PlayOneShot( tubbyOverTheHills );
+		campos_snap = true;
+		for (int i = 0; i < tubbylist.Length; i++)
+		{
+			if (i < starting_wps.Length)
+				tubbylist[i].GetComponent<TubbyHelloActivity>().SetStartingWP( starting_wps[i] );
+			tubbylist[i].GetComponent<TubbyHelloActivity>().StartPeeking();
+		}
+		intrologo.active = true;
+		intrologo_fade = 1;
+		curcam_waypoint = 0;
+		curcam_waypoint_timer = 2;
+		curcam_state = HELLOCameraState.Intro;
 	}
 	public virtual void UpdateCamJumpingOut()
 	{
+		var counts = new[] { tubbycountClip1, tubbycountClip2, tubbycountClip3, tubbycountClip4 };
+		var replies = new[] { tubbycountReplyClip1, tubbycountReplyClip2, tubbycountReplyClip3, tubbycountReplyClip4 };
+		jumpingout_timer -= Time.deltaTime;
+		if (!played_tubby_sound && jumpingout_timer < 1 && jumpingout_tubby_index > 0)
+			ptrCameraFxSource.PlayOneShot( replies[jumpingout_tubby_index - 1] );
+		played_tubby_sound |= jumpingout_timer < 1;
+		if (jumpingout_timer > 0)
+			return;
+		jumpingout_timer = 2;
+		played_tubby_sound = false;
+		if (jumpingout_tubby_index < tubbylist.Length && jumpingout_tubby_index < 4)
+		{
+			tubbylist[jumpingout_tubby_index].GetComponent<TubbyHelloActivity>().SetJumpOut();
+			ptrCameraAudioSource.PlayOneShot( counts[jumpingout_tubby_index++] );
+			return;
+		}
+		ptrCameraAudioSource.PlayOneShot( tubbyEndIntro );
+		curcam_timer = 2;
+		curcam_state = HELLOCameraState.Idling;
 	}
 	public virtual void UpdateCamIdling()
 	{
+		if ((random_laugh_timer -= Time.deltaTime) < 0 && tubbylist.Length > 0)
+		{
+			random_laugh_timer = UnityEngine.Random.Range( 4f, 8f );
+			if (UnityEngine.Random.value < 0.5f)
+				tubbylist[UnityEngine.Random.Range( 0, tubbylist.Length )].GetComponent<TubbyHelloActivity>().PlayLaughSound();
+			else if (!ptrCameraFxSource.isPlaying)
+				ptrCameraFxSource.PlayOneShot( new[] { incidental_clip1, incidental_clip2, incidental_clip3, incidental_clip4, incidental_clipballoon }[UnityEngine.Random.Range( 0, 5 )] );
+		}
+		if (curcam_state != HELLOCameraState.Idling || (curcam_timer -= Time.deltaTime) > 0)
+			return;
+		curcam_timer = 20;
+		curcam_state = HELLOCameraState.WaitingForTouches;
 	}
 	public virtual void UpdateWaitingForTouches()
 	{
+		UpdateCamIdling();
+		CheckForTouches();
+		if ((curcam_timer -= Time.deltaTime) > 0 && touchCount < 8)
+			return;
+		curcam_timer = 2;
+		curcam_state = HELLOCameraState.FadingToExit;
 	}
 	public virtual void CheckForTouches()
 	{
+		RaycastHit hit;
+		foreach (var t in Input.touches)
+			if (t.phase == TouchPhase.Began && Physics.Raycast( curcam.camera.ScreenPointToRay( t.position ), out hit ))
+				TouchTubby( hit.transform.name );
 	}
 	public virtual void TouchTubby(string hide_name)
 	{
+		GameObject.Find( hide_name ).GetComponent<TubbyHelloActivity>().OnTouched();
+		touchCount++;
+		curcam_timer = 20;
 	}
 	public virtual void UpdateFadingToExit()
 	{
+		if (!faded_out)
+			curcam.GetComponent<FadeInOut>().fadeOut();
+		faded_out = true;
+		if ((curcam_timer -= Time.deltaTime) < 0)
+			curcam_state = HELLOCameraState.LoadingLevel;
 	}
 	public virtual void UpdateCamIntro()
 	{
+		if ((curcam_waypoint_timer -= Time.deltaTime) < 0)
+		{
+			curcam_waypoint++;
+			curcam_waypoint_timer = 2;
+		}
+		intrologo_fade -= Time.deltaTime / 4;
+		intrologo.GetComponent<GUITexture>().color = new Color( 0.5f, 0.5f, 0.5f, intrologo_fade / 2 );
+		if (curcam_waypoint < camera_wps.Length)
+		{
+			var wp = camera_wps[curcam_waypoint].transform;
+			curcam.transform.position = campos_snap ? wp.position : Vector3.Lerp( curcam.transform.position, wp.position, 2 * Time.deltaTime );
+			curcam.transform.rotation = campos_snap ? wp.rotation : Quaternion.Slerp( curcam.transform.rotation, wp.rotation, 2 * Time.deltaTime );
+			campos_snap = false;
+			return;
+		}
+		intrologo.active = false;
+		curcam_state = HELLOCameraState.JumpingOut;
 	}
 	public virtual void UpdateTouches()
 	{
+		lasttouch_timer += Time.deltaTime;
+		foreach (var t in Input.touches)
+			if (t.phase == TouchPhase.Began)
+			{
+				int pos = t.position.y < Screen.height * 0.8f ? 0 : t.position.x < Screen.width * 0.2f ? 1 : t.position.x > Screen.width * 0.8f ? 2 : 0;
+				touch_doubletap = pos > 0 && pos == doubletap_pos && lasttouch_timer < 0.5f;
+				doubletap_pos = pos;
+				lasttouch_timer = 0;
+			}
+		if (!touch_doubletap)
+			return;
+		touch_doubletap = false;
+		returntomainmenu_timer = 1.5f;
+		curcam.GetComponent<FadeInOut>().fadeOut();
+		curcam_state = curcam_state <= HELLOCameraState.PostMovie ? HELLOCameraState.LoadingLevelAfterMovie : HELLOCameraState.ReturnToMainMenu;
 	}
 	public virtual void Main()
 	{

@@ -38,42 +38,90 @@ public class TubbyHelloActivity : MonoBehaviour
 	private float delayed_sound_time;
 	public virtual void Awake()
 	{
+		switch_anim_state = false;
+		ptrCameraAudioSource = Camera.main.GetComponent<AudioSource>();
 	}
 	public virtual void SetStartingWP(GameObject starting_wp)
 	{
+		cur_wp = starting_wp;
+		transform.position = starting_wp.transform.position;
+		transform.rotation = starting_wp.transform.rotation;
 	}
 	public virtual void Start()
 	{
+		thisShadow = (GameObject)Instantiate( decalShadow, transform.position, Quaternion.identity );
 	}
 	public virtual void StartAnimation(HELLOAnimState animtype)
 	{
+		dest_animstate = animtype;
+		switch_anim_state = true;
 	}
 	public virtual void PlayNameSound(float sounddelay)
 	{
+		play_delayed_sound = true;
+		delayed_sound_clip = clipSayName;
+		delayed_sound_time = sounddelay;
 	}
 	public virtual void PlayLaughSound()
 	{
+		ptrCameraAudioSource.PlayOneShot( UnityEngine.Random.value < 0.5f ? clipLaugh_01 : clipLaugh_02 );
 	}
 	public virtual void StartPeeking()
 	{
+		cur_aistate = HELLOAIState.Peeking;
+		StartAnimation( HELLOAnimState.Peeking );
 	}
 	public virtual void SetToIdleMode()
 	{
+		cur_aistate = HELLOAIState.Idling;
+		StartAnimation( HELLOAnimState.Idle1 );
 	}
 	public virtual void SetJumpOut()
 	{
+		cur_aistate = HELLOAIState.JumpingOut;
+		StartAnimation( HELLOAnimState.JumpOut );
+		jumpout_timer = animation["JumpOut"].length;
+		play_delayed_sound = true;
+		delayed_sound_clip = UnityEngine.Random.value < 0.5f ? clipEhOh_01 : clipEhOh_02;
+		delayed_sound_time = jumpout_timer / 2;
 	}
 	public virtual void OnTouched()
 	{
+		if (cur_aistate != HELLOAIState.Idling)
+			return;
+		cur_aistate = HELLOAIState.Touched;
+		StartAnimation( HELLOAnimState.Touched );
+		touched_timer = animation["Touched"].length;
+		PlayNameSound( 0.2f );
 	}
 	public virtual void Update()
 	{
+		switch (cur_aistate)
+		{
+			case HELLOAIState.Touched: UpdateTouched( Time.deltaTime ); break;
+			case HELLOAIState.JumpingOut: UpdateJumpingOut( Time.deltaTime ); break;
+		}
+		UpdateAnimation( Time.deltaTime );
+		UpdateShadow();
+		if (play_delayed_sound && (delayed_sound_time -= Time.deltaTime) < 0)
+		{
+			play_delayed_sound = false;
+			ptrCameraAudioSource.PlayOneShot( delayed_sound_clip );
+		}
 	}
 	public virtual void UpdateTouched(float deltatime)
 	{
+		if ((touched_timer -= deltatime) < 0)
+			SetToIdleMode();
 	}
 	public virtual void UpdateAnimation(float deltatime)
 	{
+		if (!(bool)switch_anim_state)
+			return;
+		switch_anim_state = false;
+		cur_animstate = dest_animstate;
+		if (cur_animstate != HELLOAnimState.Empty)
+			animation.CrossFade( cur_animstate.ToString() );
 	}
 	public virtual void UpdateIdling(float deltatime)
 	{
@@ -83,9 +131,13 @@ public class TubbyHelloActivity : MonoBehaviour
 	}
 	public virtual void UpdateJumpingOut(float deltatime)
 	{
+		if ((jumpout_timer -= deltatime) < 0)
+			SetToIdleMode();
 	}
 	public virtual void UpdateShadow()
 	{
+		var p = shadowHelper != null ? shadowHelper.position : transform.position;
+		thisShadow.transform.position = new Vector3( p.x, 0, p.z );
 	}
 	public virtual void Main()
 	{

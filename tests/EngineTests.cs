@@ -17,7 +17,7 @@ public partial class Play
 	[Fact]
 	public void LevelOpensFromBlackAndFadesIn()
 	{
-		var log = Run( "Hello", "wait 2" );
+		var log = Run( "Segue", "wait 2" );
 		Assert.Contains( "0.00 draw fadeOutTexture", log );
 		Assert.Matches( @"0\.9\d draw \n", log );
 	}

@@ -9,7 +9,7 @@ public partial class Play
 	public void SegueTappedTubbyWavesThenAllMeetAndHillsLoads()
 	{
 		var log = Run( "Segue", "wait 3;tap 240 5;wait 1;tap Po;wait 4;look;wait 30" );
-		Assert.Matches( @"4\.\d\d sound clipEhOh_(Po|01|02)\n4\.\d\d state LookingAtTubby\n4\.\d\d anim Po Waving\n", log );
+		Assert.Matches( @"4\.\d\d sound clipEhOh_(Po|01|02)\n4\.\d\d anim Po Waving\n4\.\d\d state LookingAtTubby\n", log );
 		Assert.Single( Regex.Matches( log, "state LookingAtTubby" ) );
 		Assert.Matches( @"8\.\d\d look MainView", log );
 		Assert.Matches( @"anim \w+ Turn", log );
