@@ -102,6 +102,13 @@ public static class Program
 		var wps = new[] { -3, -1, 1, 3 }.Select(x => Obj("Start" + x, x, 0, 0)).ToArray();
 		if (index == 1) Hello(loading, wps);
 		if (index == 2) Segue();
+		if (index == 4)
+		{
+			var m = Obj("ByeByeManager", 0, 0, 0).AddComponent<ByeByeSceneManager>();
+			(manager, m.loadingscreen_obj, m.starting_wps) = (m, loading, wps);
+			Obj("Trumpet", 0, 3, 5).AddComponent<Animation>();
+			Tubbies<TubbyByeByeActivity>();
+		}
 		foreach (var c in Engine.objects.SelectMany(o => o.components).ToArray())
 			foreach (var f in c.GetType().GetFields().Where(f => f.GetValue(c) == null))
 				if (f.FieldType == typeof(AudioClip))

@@ -67,6 +67,7 @@ public class Object
 		foreach (var c in t.children.ToArray()) Destroy(c.gameObject);
 		Engine.objects.Remove(t.gameObject);
 	}
+	public static Object[] FindObjectsOfType(Type type) => Engine.objects.Where(o => o.active).SelectMany(o => o.components).Where(type.IsInstanceOfType).ToArray();
 	internal Object Copy() => (Object)MemberwiseClone();
 }
 
@@ -279,6 +280,7 @@ public class AudioSource : Behaviour
 public class AnimationState
 {
 	public float length = 1;
+	public WrapMode wrapMode;
 }
 
 /// <summary>Plays blank clips of a second each, by name, and logs each change of clip.</summary>
@@ -437,3 +439,5 @@ public static class Handheld
 		return true;
 	}
 }
+
+public enum WrapMode { Once = 1, Loop = 2 }
