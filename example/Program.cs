@@ -15,7 +15,7 @@ public static class Program
 
 	public static void Main(string[] args) => Run(args[0], Console.In);
 
-	/// <summary>Plays from level's start; edit changes its objects before the first frame.</summary>
+	/// <summary>Plays from the level's start; edit changes its objects before the first frame.</summary>
 	public static void Run(string level, TextReader input, Action edit = null)
 	{
 		Engine.Reset();
@@ -25,30 +25,28 @@ public static class Program
 		{
 			var a = line.Split(' ');
 			float Arg(int i) => float.Parse(a[i]);
+			var named = GameObject.Find(a.Last());
 			if (a[0] == "wait")
 				for (int n = (int)(Arg(1) * 30); n > 0 && !done; n--) Step();
-			else if (a[0] == "tap")
+			if (a[0] == "tap")
 				Touch(a.Length > 2 ? new Vector2(Arg(1), Arg(2)) : OnScreen(a[1]), TouchPhase.Began);
-			else if (a[0] == "drag")
-			{
-				var from = OnScreen(a[1]);
-				for (int i = 0; i <= 15; i++) Touch(Vector3.Lerp(from, new Vector3(Arg(2), Arg(3), 0), i / 15f), i == 0 ? TouchPhase.Began : i < 15 ? TouchPhase.Moved : TouchPhase.Ended);
-			}
-			else if (a[0] == "turn")
+			if (a[0] == "drag")
+				for (int i = 0; i <= 15; i++) Touch(Vector3.Lerp(OnScreen(a[1]), new Vector3(Arg(2), Arg(3), 0), i / 15f), i == 0 ? TouchPhase.Began : i < 15 ? TouchPhase.Moved : TouchPhase.Ended);
+			if (a[0] == "turn")
 				Input.deviceOrientation = a[1] == "left" ? DeviceOrientation.LandscapeLeft : DeviceOrientation.LandscapeRight;
-			else if (a[0] == "screen")
+			if (a[0] == "screen")
 				(Screen.width, Screen.height) = ((int)Arg(1), (int)Arg(2));
-			else if (a[0] == "menu")
-				foreach (var c in GameObject.Find(a[1]).components)
+			if (a[0] == "menu")
+				foreach (var c in named.components)
 					foreach (var m in c.GetType().GetMethods().Where(m => m.GetCustomAttribute<ContextMenu>() != null)) m.Invoke(c, null);
-			else if (a[0] == "gizmos")
+			if (a[0] == "gizmos")
 			{
 				foreach (var c in Engine.objects.SelectMany(o => o.components).ToArray()) Engine.Call(c, "OnDrawGizmos");
-				foreach (var c in GameObject.Find(a[1]).components) Engine.Call(c, "OnDrawGizmosSelected");
+				foreach (var c in named.components) Engine.Call(c, "OnDrawGizmosSelected");
 			}
-			else if (a[0] == "look")
+			if (a[0] == "look")
 			{
-				Engine.Log("look " + state);
+				Engine.Log($"look {state} {Screen.orientation}");
 				foreach (var t in tubbies.Select(GameObject.Find).Where(t => t != null)) Engine.Log($"look {t.name} {t.transform.position} {t.animation.playing}");
 				Engine.Log("look drawn" + Engine.drawn);
 			}
@@ -70,8 +68,7 @@ public static class Program
 
 	static Vector2 OnScreen(string name)
 	{
-		var g = GameObject.Find(name);
-		var p = g == null ? new Vector3() : Camera.main.WorldToScreenPoint(g.transform.position);
+		var p = Camera.main.WorldToScreenPoint(GameObject.Find(name)?.transform.position ?? new Vector3(0, 0, -99));
 		if (p.z > 0 && p.x >= 0 && p.y >= 0 && p.x <= Screen.width && p.y <= Screen.height) return p;
 		Engine.Log(name + " is not on screen");
 		return new Vector2(-1, -1);
@@ -87,7 +84,7 @@ public static class Program
 	static void Load(int index)
 	{
 		Engine.Log("level " + levels[index < 0 ? Engine.nextLevel : index]);
-		(done, Engine.nextLevel, manager, state) = (index <= 0, -1, null, null);
+		(done, Engine.nextLevel, state) = (index <= 0, -1, null);
 		if (done) return;
 		Engine.objects.Clear();
 		(Application.loadedLevel, Application.levelCount) = (index, 5);
@@ -100,48 +97,68 @@ public static class Program
 		loading.AddComponent<GameSequenceScript>();
 		loading.active = false;
 		var wps = new[] { -3, -1, 1, 3 }.Select(x => Obj("Start" + x, x, 0, 0)).ToArray();
-		if (index == 1) Hello(loading, wps);
-		if (index == 2) Segue();
+		var host = Obj(levels[index] + "Manager", 0, 0, 0);
+		if (index == 1)
+		{
+			var m = host.AddComponent<HelloSceneManager>();
+			(m.loadingscreen_obj, m.starting_wps, m.tubbylist, m.loading_object) = (loading, wps, Tubbies<TubbyHelloActivity>(), Obj("loading_object", 0, 0, 0));
+			m.camera_wps = new[] { View(0, 8, -20), View(6, 5, -14), View(0, 3, -8) };
+			foreach (var t in m.tubbylist) t.GetComponent<TubbyHelloActivity>().shadowHelper = Obj("shadowHelper", 0, 1, 0, t.transform).transform;
+			foreach (var name in new[] { "loading_object", "intrologo" }) (GameObject.Find(name) ?? Obj(name, 0, 0, 0)).AddComponent<GUITexture>().texture = new Texture2D(64, 64) { name = name };
+		}
+		if (index == 2)
+		{
+			var m = host.AddComponent<SegueManager>();
+			host.AddComponent<GameSequenceScript>().enabled = false;
+			Tubbies<TubbySegueActivity>();
+			GameObject[] a = Chain("A", 0, 0, 4), b = Chain("B", 0, 3, 4);
+			a[3].GetComponent<AutoWayPoint>().leave_to_set = b[1].transform;
+			m.views = new[] { new ViewStruct { camera = View(0, 3, -8), starting_wps = new[] { a[0], a[2], b[0], b[2] } } };
+			m.meetingpoint_views = new[] { new ViewStruct { camera = View(0, 2, -4), starting_wps = Chain("M", 0, 1, 1.5f) } };
+		}
+		if (index == 3)
+			Hills(host.AddComponent<HillsManager>(), loading);
 		if (index == 4)
 		{
-			var m = Obj("ByeByeManager", 0, 0, 0).AddComponent<ByeByeSceneManager>();
-			(manager, m.loadingscreen_obj, m.starting_wps) = (m, loading, wps);
+			(host.AddComponent<ByeByeSceneManager>().loadingscreen_obj, host.GetComponent<ByeByeSceneManager>().starting_wps) = (loading, wps);
 			Obj("Trumpet", 0, 3, 5).AddComponent<Animation>();
 			Tubbies<TubbyByeByeActivity>();
 		}
+		manager = host.components[1];
 		foreach (var c in Engine.objects.SelectMany(o => o.components).ToArray())
 			foreach (var f in c.GetType().GetFields().Where(f => f.GetValue(c) == null))
-				if (f.FieldType == typeof(AudioClip))
-					f.SetValue(c, new AudioClip { name = f.Name });
-				else if (f.FieldType == typeof(Texture2D))
-					f.SetValue(c, new Texture2D(64, 64) { name = f.Name });
-				else if (f.Name == "decalShadow")
-					f.SetValue(c, Asset(f.Name));
+				f.SetValue(c, f.FieldType == typeof(AudioClip) ? new AudioClip { name = f.Name } : f.FieldType == typeof(Texture2D) ? new Texture2D(64, 64) { name = f.Name } : f.Name == "decalShadow" ? Asset(f.Name) : null);
 		edit?.Invoke();
 		edit = null;
 	}
 
-	static void Hello(GameObject loading, GameObject[] wps)
+	static void Hills(HillsManager m, GameObject loading)
 	{
-		var m = Obj("HelloManager", 0, 0, 0).AddComponent<HelloSceneManager>();
-		(manager, m.loadingscreen_obj, m.starting_wps) = (m, loading, wps);
-		m.camera_wps = new[] { View(0, 8, -20), View(6, 5, -14), View(0, 3, -8) };
-		m.tubbylist = Tubbies<TubbyHelloActivity>();
-		foreach (var t in m.tubbylist) t.GetComponent<TubbyHelloActivity>().shadowHelper = Obj("shadowHelper", 0, 1, 0, t.transform).transform;
-		m.loading_object = Obj("loading_object", 0, 0, 0);
-		foreach (var name in new[] { "loading_object", "intrologo" }) (GameObject.Find(name) ?? Obj(name, 0, 0, 0)).AddComponent<GUITexture>().texture = new Texture2D(64, 64) { name = name };
-	}
-
-	static void Segue()
-	{
-		var m = Obj("SegueManager", 0, 0, 0).AddComponent<SegueManager>();
-		manager = m;
-		m.gameObject.AddComponent<GameSequenceScript>().enabled = false;
-		Tubbies<TubbySegueActivity>();
-		GameObject[] a = Chain("A", 0, 4), b = Chain("B", 3, 4);
-		a[3].GetComponent<AutoWayPoint>().leave_to_set = b[1].transform;
-		m.views = new[] { new ViewStruct { camera = View(0, 3, -8), starting_wps = new[] { a[0], a[2], b[0], b[2] } } };
-		m.meetingpoint_views = new[] { new ViewStruct { camera = View(0, 2, -4), starting_wps = Chain("M", 1, 1.5f) } };
+		(m.loadingscreen_obj, m.againview_touchcount, m.views, m.meetingpoint_views) = (loading, 3, new HMViewStruct[4], new HMViewStruct[4]);
+		Tubbies<TubbyHillsActivity>();
+		for (int v = 0; v < 4; v++)
+		{
+			var c = Chain("V" + v, 40 * v, 0, 12);
+			m.views[v] = new HMViewStruct { camera = View(40 * v, 3, -8), starting_wps = new[] { c[0], c[3], c[0], c[3] } };
+			m.meetingpoint_views[v] = new HMViewStruct { camera = View(40 * v, 2, -4), starting_wps = Chain("M" + v, 40 * v, 1, 1.5f) };
+			var valley = Obj("Valley" + (v + 1), 40 * v, 0, 0);
+			typeof(HillsManager).GetField("sceneObj_" + valley.name).SetValue(m, valley);
+			for (int p = 0; p < 4; p++)
+			{
+				var place = Obj("Place", 40 * v + 2 * p - 3, 0, 2, valley.transform).transform;
+				Obj("End", place.position.x + 2, 0, 4, place);
+				Obj("End", place.position.x - 2, 0, 1, place);
+			}
+		}
+		foreach (var f in typeof(HillsManager).GetFields().Where(f => f.Name.StartsWith("tbobj_")))
+		{
+			var g = Asset(f.Name);
+			g.AddComponent<SphereCollider>();
+			g.AddComponent<Animation>();
+			g.AddComponent<ParticleEmitter>();
+			g.AddComponent<HillsTubbyObject>().decalShadow = Asset("decalShadow");
+			f.SetValue(m, g);
+		}
 	}
 
 	static GameObject Obj(string name, float x, float y, float z, Transform parent = null)
@@ -153,7 +170,7 @@ public static class Program
 
 	static GameObject Asset(string name)
 	{
-		var g = new GameObject(name);
+		var g = Obj(name, 0, 0, 0);
 		Engine.objects.Remove(g);
 		return g;
 	}
@@ -167,10 +184,10 @@ public static class Program
 		return g;
 	}).ToArray();
 
-	static GameObject[] Chain(string name, float z, float half)
+	static GameObject[] Chain(string name, float x, float z, float half)
 	{
-		var parent = Obj(name, 0, 0, z).transform;
-		var wps = Enumerable.Range(0, 4).Select(i => Obj(name + i, half * (i * 2 / 3f - 1), 0, z, parent)).ToArray();
+		var parent = Obj(name, x, 0, z).transform;
+		var wps = Enumerable.Range(0, 4).Select(i => Obj(name + i, x + half * (i * 2 / 3f - 1), 0, z, parent)).ToArray();
 		foreach (var wp in wps) wp.AddComponent<AutoWayPoint>();
 		wps[0].GetComponent<AutoWayPoint>().AutoWaypoints();
 		return wps;
@@ -179,7 +196,7 @@ public static class Program
 	static GameObject View(float x, float y, float z)
 	{
 		var g = Obj("View", x, y, z);
-		g.transform.LookAt(new Vector3(0, 0, 1.5f));
+		g.transform.LookAt(new Vector3(x, 0, 1.5f));
 		return g;
 	}
 }

@@ -38,18 +38,18 @@ public class AutoWayPoint : MonoBehaviour
 	public virtual void OnDrawGizmos()
 	{
 		Gizmos.color = Color.red;
-		Gizmos.DrawSphere( transform.position, 0.2f );
+		Gizmos.DrawSphere(transform.position, 0.2f);
 		if (next_waypoint != null)
-			Gizmos.DrawLine( transform.position, next_waypoint.position );
+			Gizmos.DrawLine(transform.position, next_waypoint.position);
 	}
 	public virtual void OnDrawGizmosSelected()
 	{
 		Gizmos.color = Color.green;
 		if (prev_waypoint != null)
-			Gizmos.DrawLine( transform.position, prev_waypoint.position );
+			Gizmos.DrawLine(transform.position, prev_waypoint.position);
 		Gizmos.color = Color.blue;
 		if (leave_to_set != null)
-			Gizmos.DrawLine( transform.position, leave_to_set.position );
+			Gizmos.DrawLine(transform.position, leave_to_set.position);
 	}
 	public virtual void Main()
 	{

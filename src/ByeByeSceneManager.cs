@@ -96,20 +96,9 @@ public class ByeByeSceneManager : MonoBehaviour
 	{
 		checkOrientation();
 		UpdateTouches();
-		switch (curcam_state)
-		{
-			case BBCameraState.TrumpetView: UpdateCamTrumpetView(); break;
-			case BBCameraState.TubbyWaving: UpdateTubbyWaving(); break;
-			case BBCameraState.PostTubbyWaving: UpdatePostTubbyWaving(); break;
-			case BBCameraState.MainView: UpdateCamMainView(); break;
-			case BBCameraState.AllTubbiesHidden: UpdateCamAllTubbiesHidden(); break;
-			case BBCameraState.TubbyBooDelay: UpdateCamTubbyBooDelay(); break;
-			case BBCameraState.TubbyBoo: UpdateCamTubbyBoo(); break;
-			case BBCameraState.AfterNoooo: UpdateCamAfterNoooo(); break;
-			case BBCameraState.AllTubbiesHiddenFadeOut: UpdateCamAllTubbiesHiddenFadeOut(); break;
-			case BBCameraState.PlayMovieAndExit: UpdateCamPlayMovieAndExit(); break;
-			case BBCameraState.ReturnToMainMenu: UpdateCamReturnToMainMenu(); break;
-		}
+		var state = curcam_state.ToString();
+		SendMessage( "UpdateCam" + state, SendMessageOptions.DontRequireReceiver );
+		SendMessage( "Update" + state, SendMessageOptions.DontRequireReceiver );
 	}
 	public virtual void UpdateTouches()
 	{

@@ -22,12 +22,12 @@ public class FadeInOut : MonoBehaviour
 	private int fadeDir;
 	public virtual void OnGUI()
 	{
-		alpha = Mathf.Clamp01( alpha + fadeDir * fadeSpeed * Time.deltaTime );
+		alpha = Mathf.Clamp01(alpha + fadeDir * fadeSpeed * Time.deltaTime);
 		if (alpha <= 0)
 			return;
-		GUI.color = new Color( 1, 1, 1, alpha );
+		GUI.color = new Color(1, 1, 1, alpha);
 		GUI.depth = drawDepth;
-		GUI.DrawTexture( new Rect( 0, 0, Screen.width, Screen.height ), fadeOutTexture );
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), fadeOutTexture);
 	}
 	public virtual void fadeIn()
 	{

@@ -69,7 +69,7 @@ public class HelloSceneManager : MonoBehaviour
 		curcam = Camera.main.gameObject;
 		ptrCameraAudioSource = curcam.GetComponents<AudioSource>()[0];
 		ptrCameraFxSource = curcam.GetComponents<AudioSource>()[1];
-		intrologo = GameObject.Find( "intrologo" );
+		intrologo = GameObject.Find("intrologo");
 		intrologo.active = false;
 	}
 	public virtual void Start()
@@ -84,7 +84,7 @@ public class HelloSceneManager : MonoBehaviour
 	}
 	public virtual void UpdateCamPlayMovie()
 	{
-		Handheld.PlayFullScreenMovie( "intro.mp4" );
+		Handheld.PlayFullScreenMovie("intro.mp4");
 		movie_timer = 1;
 		curcam_state = HELLOCameraState.MovieDelay;
 	}
@@ -109,26 +109,13 @@ public class HelloSceneManager : MonoBehaviour
 	{
 		checkOrientation();
 		UpdateTouches();
-		switch (curcam_state)
-		{
-			case HELLOCameraState.PreMovie: UpdateCamPreMovie(); break;
-			case HELLOCameraState.PlayMovie: UpdateCamPlayMovie(); break;
-			case HELLOCameraState.MovieDelay: UpdateCamMovieDelay(); break;
-			case HELLOCameraState.PostMovie: UpdateCamPostMovie(); break;
-			case HELLOCameraState.StartUp: UpdateCamStartUp(); break;
-			case HELLOCameraState.Intro: UpdateCamIntro(); break;
-			case HELLOCameraState.JumpingOut: UpdateCamJumpingOut(); break;
-			case HELLOCameraState.Idling: UpdateCamIdling(); break;
-			case HELLOCameraState.WaitingForTouches: UpdateWaitingForTouches(); break;
-			case HELLOCameraState.FadingToExit: UpdateFadingToExit(); break;
-			case HELLOCameraState.ReturnToMainMenu: UpdateReturnToMainMenu(); break;
-			case HELLOCameraState.LoadingLevel: UpdateLoadingLevel(); break;
-			case HELLOCameraState.LoadingLevelAfterMovie: UpdateLoadingLevelAfterMovie(); break;
-		}
+		var state = curcam_state.ToString();
+		SendMessage("UpdateCam" + state, SendMessageOptions.DontRequireReceiver);
+		SendMessage("Update" + state, SendMessageOptions.DontRequireReceiver);
 	}
 	public virtual void UpdateLoadingLevelAfterMovie()
 	{
-		loadingscreen_obj.GetComponent<GameSequenceScript>().LoadNextGame( false );
+		loadingscreen_obj.GetComponent<GameSequenceScript>().LoadNextGame(false);
 	}
 	public virtual void UpdateLoadingLevel()
 	{
@@ -137,17 +124,17 @@ public class HelloSceneManager : MonoBehaviour
 	public virtual void UpdateReturnToMainMenu()
 	{
 		if ((returntomainmenu_timer -= Time.deltaTime) < 0)
-			Application.LoadLevel( 0 );
+			Application.LoadLevel(0);
 	}
 	public virtual void UpdateCamStartUp()
 	{
-		ptrCameraAudioSource.PlayOneShot( themeClip );
-		ptrCameraFxSource.PlayOneShot( tubbyOverTheHills );
+		ptrCameraAudioSource.PlayOneShot(themeClip);
+		ptrCameraFxSource.PlayOneShot(tubbyOverTheHills);
 		campos_snap = true;
 		for (int i = 0; i < tubbylist.Length; i++)
 		{
 			if (i < starting_wps.Length)
-				tubbylist[i].GetComponent<TubbyHelloActivity>().SetStartingWP( starting_wps[i] );
+				tubbylist[i].GetComponent<TubbyHelloActivity>().SetStartingWP(starting_wps[i]);
 			tubbylist[i].GetComponent<TubbyHelloActivity>().StartPeeking();
 		}
 		intrologo.active = true;
@@ -162,7 +149,7 @@ public class HelloSceneManager : MonoBehaviour
 		var replies = new[] { tubbycountReplyClip1, tubbycountReplyClip2, tubbycountReplyClip3, tubbycountReplyClip4 };
 		jumpingout_timer -= Time.deltaTime;
 		if (!played_tubby_sound && jumpingout_timer < 1 && jumpingout_tubby_index > 0)
-			ptrCameraFxSource.PlayOneShot( replies[jumpingout_tubby_index - 1] );
+			ptrCameraFxSource.PlayOneShot(replies[jumpingout_tubby_index - 1]);
 		played_tubby_sound |= jumpingout_timer < 1;
 		if (jumpingout_timer > 0)
 			return;
@@ -171,10 +158,10 @@ public class HelloSceneManager : MonoBehaviour
 		if (jumpingout_tubby_index < tubbylist.Length && jumpingout_tubby_index < 4)
 		{
 			tubbylist[jumpingout_tubby_index].GetComponent<TubbyHelloActivity>().SetJumpOut();
-			ptrCameraAudioSource.PlayOneShot( counts[jumpingout_tubby_index++] );
+			ptrCameraAudioSource.PlayOneShot(counts[jumpingout_tubby_index++]);
 			return;
 		}
-		ptrCameraAudioSource.PlayOneShot( tubbyEndIntro );
+		ptrCameraAudioSource.PlayOneShot(tubbyEndIntro);
 		curcam_timer = 2;
 		curcam_state = HELLOCameraState.Idling;
 	}
@@ -182,11 +169,11 @@ public class HelloSceneManager : MonoBehaviour
 	{
 		if ((random_laugh_timer -= Time.deltaTime) < 0 && tubbylist.Length > 0)
 		{
-			random_laugh_timer = UnityEngine.Random.Range( 4f, 8f );
+			random_laugh_timer = UnityEngine.Random.Range(4f, 8f);
 			if (UnityEngine.Random.value < 0.5f)
-				tubbylist[UnityEngine.Random.Range( 0, tubbylist.Length )].GetComponent<TubbyHelloActivity>().PlayLaughSound();
+				tubbylist[UnityEngine.Random.Range(0, tubbylist.Length)].GetComponent<TubbyHelloActivity>().PlayLaughSound();
 			else if (!ptrCameraFxSource.isPlaying)
-				ptrCameraFxSource.PlayOneShot( new[] { incidental_clip1, incidental_clip2, incidental_clip3, incidental_clip4, incidental_clipballoon }[UnityEngine.Random.Range( 0, 5 )] );
+				ptrCameraFxSource.PlayOneShot(new[] { incidental_clip1, incidental_clip2, incidental_clip3, incidental_clip4, incidental_clipballoon }[UnityEngine.Random.Range(0, 5)]);
 		}
 		if (curcam_state != HELLOCameraState.Idling || (curcam_timer -= Time.deltaTime) > 0)
 			return;
@@ -206,12 +193,12 @@ public class HelloSceneManager : MonoBehaviour
 	{
 		RaycastHit hit;
 		foreach (var t in Input.touches)
-			if (t.phase == TouchPhase.Began && Physics.Raycast( curcam.camera.ScreenPointToRay( t.position ), out hit ))
-				TouchTubby( hit.transform.name );
+			if (t.phase == TouchPhase.Began && Physics.Raycast(curcam.camera.ScreenPointToRay(t.position), out hit))
+				TouchTubby(hit.transform.name);
 	}
 	public virtual void TouchTubby(string hide_name)
 	{
-		GameObject.Find( hide_name ).GetComponent<TubbyHelloActivity>().OnTouched();
+		GameObject.Find(hide_name).GetComponent<TubbyHelloActivity>().OnTouched();
 		touchCount++;
 		curcam_timer = 20;
 	}
@@ -231,12 +218,12 @@ public class HelloSceneManager : MonoBehaviour
 			curcam_waypoint_timer = 2;
 		}
 		intrologo_fade -= Time.deltaTime / 4;
-		intrologo.GetComponent<GUITexture>().color = new Color( 0.5f, 0.5f, 0.5f, intrologo_fade / 2 );
+		intrologo.GetComponent<GUITexture>().color = new Color(0.5f, 0.5f, 0.5f, intrologo_fade / 2);
 		if (curcam_waypoint < camera_wps.Length)
 		{
 			var wp = camera_wps[curcam_waypoint].transform;
-			curcam.transform.position = campos_snap ? wp.position : Vector3.Lerp( curcam.transform.position, wp.position, 2 * Time.deltaTime );
-			curcam.transform.rotation = campos_snap ? wp.rotation : Quaternion.Slerp( curcam.transform.rotation, wp.rotation, 2 * Time.deltaTime );
+			curcam.transform.position = campos_snap ? wp.position : Vector3.Lerp(curcam.transform.position, wp.position, 2 * Time.deltaTime);
+			curcam.transform.rotation = campos_snap ? wp.rotation : Quaternion.Slerp(curcam.transform.rotation, wp.rotation, 2 * Time.deltaTime);
 			campos_snap = false;
 			return;
 		}

@@ -29,10 +29,10 @@ public class LoadingScreenScript : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GUI.DrawTexture( new Rect( 0, 0, Screen.width, Screen.height ), Screen.width >= 1024 ? txtLoadingScreenBG_1024 : Screen.width >= 960 ? txtLoadingScreenBG_960 : txtLoadingScreenBG );
-		var c = new Vector2( Screen.width / 2, Screen.height / 2 );
-		GUIUtility.RotateAroundPivot( windmill_rotation, c );
-		GUI.DrawTexture( new Rect( c.x - txtWindmill.width / 2, c.y - txtWindmill.height / 2, txtWindmill.width, txtWindmill.height ), txtWindmill );
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), Screen.width >= 1024 ? txtLoadingScreenBG_1024 : Screen.width >= 960 ? txtLoadingScreenBG_960 : txtLoadingScreenBG);
+		var c = new Vector2(Screen.width / 2, Screen.height / 2);
+		GUIUtility.RotateAroundPivot(windmill_rotation, c);
+		GUI.DrawTexture(new Rect(c.x - txtWindmill.width / 2, c.y - txtWindmill.height / 2, txtWindmill.width, txtWindmill.height), txtWindmill);
 	}
 
 

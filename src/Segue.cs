@@ -45,7 +45,7 @@ public class SegueManager : MonoBehaviour
 	}
 	public virtual void Start()
 	{
-		ptrCameraAudioSource.PlayOneShot( themeClip );
+		ptrCameraAudioSource.PlayOneShot(themeClip);
 		curcam_timer = 20;
 		if (curview_index < views.Length)
 		{
@@ -59,7 +59,7 @@ public class SegueManager : MonoBehaviour
 		var names = new[] { "TinkyWinky", "Dipsy", "LaaLaa", "Po" };
 		for (int i = 0; i < 4; i++)
 			if (curview_index < views.Length && i < views[curview_index].starting_wps.Length)
-				GameObject.Find( names[i] ).GetComponent<TubbySegueActivity>().SetStartingWP( views[curview_index].starting_wps[i] );
+				GameObject.Find(names[i]).GetComponent<TubbySegueActivity>().SetStartingWP(views[curview_index].starting_wps[i]);
 	}
 	public virtual void Update()
 	{
@@ -70,19 +70,12 @@ public class SegueManager : MonoBehaviour
 		var v = curcam_state < CameraState.MovingToMeetingPoint ? views : meetingpoint_views;
 		if (curcam_state != CameraState.LookingAtTubby && curview_index < v.Length)
 		{
-			curcam.transform.position = Vector3.Lerp( curcam.transform.position, v[curview_index].camera.transform.position, Time.deltaTime );
-			curcam.transform.rotation = Quaternion.Slerp( curcam.transform.rotation, v[curview_index].camera.transform.rotation, 2 * Time.deltaTime );
+			curcam.transform.position = Vector3.Lerp(curcam.transform.position, v[curview_index].camera.transform.position, Time.deltaTime);
+			curcam.transform.rotation = Quaternion.Slerp(curcam.transform.rotation, v[curview_index].camera.transform.rotation, 2 * Time.deltaTime);
 		}
-		switch (curcam_state)
-		{
-			case CameraState.MainView: UpdateCamMainView(); break;
-			case CameraState.LookingAtTubby: UpdateCamLookingAtTubby(); break;
-			case CameraState.MovingToMeetingPoint: UpdateCamMovingToMeetingPoint(); break;
-			case CameraState.InMeetingPoint: UpdateCamInMeetingPoint(); break;
-			case CameraState.LeavingMeetingPoint: UpdateCamLeavingMeetingPoint(); break;
-			case CameraState.ReturnToMainMenu: UpdateCamReturnToMainMenu(); break;
-			case CameraState.ExitSegue: UpdateExitSegue(); break;
-		}
+		var state = curcam_state.ToString();
+		SendMessage("UpdateCam" + state, SendMessageOptions.DontRequireReceiver);
+		SendMessage("Update" + state, SendMessageOptions.DontRequireReceiver);
 	}
 	public virtual void UpdateTouches()
 	{
@@ -100,7 +93,7 @@ public class SegueManager : MonoBehaviour
 				touch_doubletap = corner;
 				lasttouch_timer = 0;
 				RaycastHit hit;
-				if (curcam_state == CameraState.MainView && Physics.Raycast( curcam.camera.ScreenPointToRay( t.position ), out hit ))
+				if (curcam_state == CameraState.MainView && Physics.Raycast(curcam.camera.ScreenPointToRay(t.position), out hit))
 				{
 					touchCount++;
 					curcam_lookatobject = hit.transform.gameObject;
@@ -117,7 +110,7 @@ public class SegueManager : MonoBehaviour
 	public virtual void UpdateCamReturnToMainMenu()
 	{
 		if ((returntomainmenu_timer -= Time.deltaTime) < 0)
-			Application.LoadLevel( 0 );
+			Application.LoadLevel(0);
 	}
 	public virtual void UpdateCamLeavingMeetingPoint()
 	{
@@ -139,7 +132,7 @@ public class SegueManager : MonoBehaviour
 	}
 	public virtual void UpdateCamLookingAtTubby()
 	{
-		curcam.transform.rotation = Quaternion.Slerp( curcam.transform.rotation, Quaternion.LookRotation( curcam_lookatobject.transform.position - curcam.transform.position ), 2 * Time.deltaTime );
+		curcam.transform.rotation = Quaternion.Slerp(curcam.transform.rotation, Quaternion.LookRotation(curcam_lookatobject.transform.position - curcam.transform.position), 2 * Time.deltaTime);
 		curcam_timer -= Time.deltaTime;
 		if (lasttouch_timer > 3)
 			curcam_state = CameraState.MainView;
@@ -151,7 +144,7 @@ public class SegueManager : MonoBehaviour
 		var names = new[] { "TinkyWinky", "Dipsy", "LaaLaa", "Po" };
 		for (int i = 0; i < 4; i++)
 			if (curview_index < meetingpoint_views.Length && i < meetingpoint_views[curview_index].starting_wps.Length)
-				GameObject.Find( names[i] ).GetComponent<TubbySegueActivity>().SetMeetingPlaceWP( meetingpoint_views[curview_index].starting_wps[i] );
+				GameObject.Find(names[i]).GetComponent<TubbySegueActivity>().SetMeetingPlaceWP(meetingpoint_views[curview_index].starting_wps[i]);
 		curcam_timer = 4;
 		curcam_state = CameraState.MovingToMeetingPoint;
 	}

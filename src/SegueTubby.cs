@@ -57,18 +57,18 @@ public class TubbySegueActivity : MonoBehaviour
 		cur_wp = starting_wp;
 		transform.position = starting_wp.transform.position;
 		cur_aistate = AIState.MovingWPForward;
-		StartAnimation( AnimState.Walking );
+		StartAnimation(AnimState.Walking);
 	}
 	public virtual void SetMeetingPlaceWP(GameObject meeting_wp)
 	{
 		cur_wp = meeting_wp;
 		cur_wavemode = 0;
 		cur_aistate = AIState.AtMeetingWP;
-		StartAnimation( AnimState.Running );
+		StartAnimation(AnimState.Running);
 	}
 	public virtual void Start()
 	{
-		thisShadow = (GameObject)Instantiate( decalShadow, transform.position, Quaternion.identity );
+		thisShadow = (GameObject)Instantiate(decalShadow, transform.position, Quaternion.identity);
 	}
 	public virtual void StartAnimation(AnimState animtype)
 	{
@@ -80,53 +80,53 @@ public class TubbySegueActivity : MonoBehaviour
 	public virtual void OnTouched()
 	{
 		var c = Camera.main.transform.position;
-		transform.LookAt( new Vector3( c.x, transform.position.y, c.z ) );
+		transform.LookAt(new Vector3(c.x, transform.position.y, c.z));
 		var own = name == "Po" ? clipEhOh_Po : name == "Dipsy" ? clipEhOh_Dipsy : name == "LaaLaa" ? clipEhOh_LaaLaa : clipEhOh_TinkyWinky;
-		ptrCameraAudioSource.PlayOneShot( UnityEngine.Random.value < 0.5f ? own : UnityEngine.Random.value < 0.5f ? clipEhOh_01 : clipEhOh_02 );
+		ptrCameraAudioSource.PlayOneShot(UnityEngine.Random.value < 0.5f ? own : UnityEngine.Random.value < 0.5f ? clipEhOh_01 : clipEhOh_02);
 		cur_wavetimer = 2f;
 		cur_aistate = AIState.WavingToPlayer;
-		StartAnimation( AnimState.Waving );
+		StartAnimation(AnimState.Waving);
 	}
 	public virtual void Update()
 	{
 		if (cur_wp == null)
 			return;
-		UpdateMovementSpeed( Time.deltaTime );
+		UpdateMovementSpeed(Time.deltaTime);
 		if (dest_move_speed > 0)
 		{
 			var to = cur_wp.transform.position - transform.position;
-			transform.rotation = Quaternion.Slerp( transform.rotation, Quaternion.LookRotation( new Vector3( to.x, 0, to.z ) ), cur_rot_speed * Time.deltaTime );
+			transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(new Vector3(to.x, 0, to.z)), cur_rot_speed * Time.deltaTime);
 			transform.position += transform.forward * cur_move_speed * Time.deltaTime;
 		}
 		switch (cur_aistate)
 		{
-			case AIState.Idling: UpdateIdling( Time.deltaTime ); break;
-			case AIState.MovingWPForward: UpdateFollowWP( Time.deltaTime, 1 ); break;
-			case AIState.MovingWPBackward: UpdateFollowWP( Time.deltaTime, -1 ); break;
-			case AIState.MovingToNextSet: UpdateMoveToNextSet( Time.deltaTime ); break;
-			case AIState.WavingToPlayer: UpdateWavingToPlayer( Time.deltaTime ); break;
-			case AIState.AtMeetingWP: UpdateAtMeetingWP( Time.deltaTime ); break;
+			case AIState.Idling: UpdateIdling(Time.deltaTime); break;
+			case AIState.MovingWPForward: UpdateFollowWP(Time.deltaTime, 1); break;
+			case AIState.MovingWPBackward: UpdateFollowWP(Time.deltaTime, -1); break;
+			case AIState.MovingToNextSet: UpdateMoveToNextSet(Time.deltaTime); break;
+			case AIState.WavingToPlayer: UpdateWavingToPlayer(Time.deltaTime); break;
+			case AIState.AtMeetingWP: UpdateAtMeetingWP(Time.deltaTime); break;
 		}
-		UpdateAnimation( Time.deltaTime );
+		UpdateAnimation(Time.deltaTime);
 		UpdateShadow();
 	}
 	public virtual void UpdateAtMeetingWP(float deltatime)
 	{
-		if ((int)cur_wavemode == 0 && Vector3.Distance( transform.position, cur_wp.transform.position ) < 0.5f)
+		if ((int)cur_wavemode == 0 && Vector3.Distance(transform.position, cur_wp.transform.position) < 0.5f)
 			cur_wavemode = 1;
 		if ((int)cur_wavemode == 0)
 			return;
 		var c = Camera.main.transform.position;
-		transform.LookAt( new Vector3( c.x, transform.position.y, c.z ) );
+		transform.LookAt(new Vector3(c.x, transform.position.y, c.z));
 		if ((float)(cur_wavetimer = (float)cur_wavetimer - deltatime) > 0)
 			return;
-		cur_wavetimer = UnityEngine.Random.Range( 1f, 3f );
-		StartAnimation( dest_animstate == AnimState.Waving ? AnimState.Idle1 : AnimState.Waving );
+		cur_wavetimer = UnityEngine.Random.Range(1f, 3f);
+		StartAnimation(dest_animstate == AnimState.Waving ? AnimState.Idle1 : AnimState.Waving);
 	}
 	public virtual void UpdateMovementSpeed(float deltatime)
 	{
-		cur_move_speed = Mathf.Lerp( cur_move_speed, dest_move_speed, 5 * deltatime );
-		cur_rot_speed = Mathf.Lerp( cur_rot_speed, dest_rot_speed, 5 * deltatime );
+		cur_move_speed = Mathf.Lerp(cur_move_speed, dest_move_speed, 5 * deltatime);
+		cur_rot_speed = Mathf.Lerp(cur_rot_speed, dest_rot_speed, 5 * deltatime);
 	}
 	public virtual void UpdateAnimation(float deltatime)
 	{
@@ -135,33 +135,33 @@ public class TubbySegueActivity : MonoBehaviour
 		switch_anim_state = false;
 		cur_animstate = dest_animstate;
 		if (cur_animstate != AnimState.Empty)
-			animation.CrossFade( cur_animstate.ToString() );
+			animation.CrossFade(cur_animstate.ToString());
 	}
 	public virtual void UpdateIdling(float deltatime)
 	{
 		if ((float)(time_till_next_anim_change = (float)time_till_next_anim_change - deltatime) < 0)
 		{
-			time_till_next_anim_change = UnityEngine.Random.Range( 1f, 3f );
-			StartAnimation( UnityEngine.Random.value < 0.5f ? AnimState.Idle1 : AnimState.Idle2 );
+			time_till_next_anim_change = UnityEngine.Random.Range(1f, 3f);
+			StartAnimation(UnityEngine.Random.value < 0.5f ? AnimState.Idle1 : AnimState.Idle2);
 		}
 		if ((float)(cur_idletimer = (float)cur_idletimer - deltatime) > 0)
 			return;
 		cur_aistate = AIState.MovingWPForward;
-		StartAnimation( AnimState.Walking );
+		StartAnimation(AnimState.Walking);
 	}
 	public virtual void UpdateWavingToPlayer(float deltatime)
 	{
 		if ((float)(cur_wavetimer = (float)cur_wavetimer - deltatime) > 0)
 			return;
 		cur_aistate = AIState.MovingWPForward;
-		StartAnimation( AnimState.Walking );
+		StartAnimation(AnimState.Walking);
 	}
 	/// <summary>
 	/// followdir is an int, so the caller passes the direction as a number.
 	/// </summary>
 	public virtual void UpdateFollowWP(float deltatime, int followdir)
 	{
-		if (Vector3.Distance( transform.position, cur_wp.transform.position ) > 0.5f)
+		if (Vector3.Distance(transform.position, cur_wp.transform.position) > 0.5f)
 			return;
 		var wp = cur_wp.GetComponent<AutoWayPoint>();
 		var next = followdir > 0 ? wp.next_waypoint : wp.prev_waypoint;
@@ -169,35 +169,35 @@ public class TubbySegueActivity : MonoBehaviour
 		{
 			cur_wp = wp.leave_to_set.gameObject;
 			cur_aistate = AIState.MovingToNextSet;
-			StartAnimation( AnimState.Running );
+			StartAnimation(AnimState.Running);
 		}
 		else if (next == null)
 		{
 			cur_aistate = followdir > 0 ? AIState.MovingWPBackward : AIState.MovingWPForward;
-			StartAnimation( AnimState.Turn );
+			StartAnimation(AnimState.Turn);
 		}
 		else if (UnityEngine.Random.value < 0.2f)
 		{
-			cur_idletimer = UnityEngine.Random.Range( 2f, 4f );
+			cur_idletimer = UnityEngine.Random.Range(2f, 4f);
 			cur_aistate = AIState.Idling;
-			StartAnimation( AnimState.Idle1 );
+			StartAnimation(AnimState.Idle1);
 		}
 		else
 		{
 			cur_wp = next.gameObject;
-			StartAnimation( AnimState.Walking );
+			StartAnimation(AnimState.Walking);
 		}
 	}
 	public virtual void UpdateMoveToNextSet(float deltatime)
 	{
-		if (Vector3.Distance( transform.position, cur_wp.transform.position ) > 0.5f)
+		if (Vector3.Distance(transform.position, cur_wp.transform.position) > 0.5f)
 			return;
 		cur_aistate = AIState.MovingWPForward;
-		StartAnimation( AnimState.Walking );
+		StartAnimation(AnimState.Walking);
 	}
 	public virtual void UpdateShadow()
 	{
-		thisShadow.transform.position = new Vector3( transform.position.x, 0, transform.position.z );
+		thisShadow.transform.position = new Vector3(transform.position.x, 0, transform.position.z);
 	}
 	public virtual void Main()
 	{

@@ -96,17 +96,7 @@ public class TubbyByeByeActivity : MonoBehaviour
 	}
 	public virtual void Update()
 	{
-		switch (cur_aistate)
-		{
-			case BBAIState.Idling: UpdateIdling( Time.deltaTime ); break;
-			case BBAIState.Noticing: UpdateIdling( Time.deltaTime ); break;
-			case BBAIState.Hiding0: UpdateHiding0( Time.deltaTime ); break;
-			case BBAIState.Hiding1: UpdateHiding1( Time.deltaTime ); break;
-			case BBAIState.Hiding2: UpdateHiding2( Time.deltaTime ); break;
-			case BBAIState.Hiding3: UpdateHiding3( Time.deltaTime ); break;
-			case BBAIState.SayNoToHiding: UpdateSayNoToHiding( Time.deltaTime ); break;
-			case BBAIState.Boo: UpdateBoo( Time.deltaTime ); break;
-		}
+		SendMessage( "Update" + (cur_aistate == BBAIState.Noticing ? BBAIState.Idling : cur_aistate), Time.deltaTime, SendMessageOptions.DontRequireReceiver );
 		UpdateAnimation( Time.deltaTime );
 		UpdateShadow();
 	}

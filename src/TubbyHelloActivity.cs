@@ -49,7 +49,7 @@ public class TubbyHelloActivity : MonoBehaviour
 	}
 	public virtual void Start()
 	{
-		thisShadow = (GameObject)Instantiate( decalShadow, transform.position, Quaternion.identity );
+		thisShadow = (GameObject)Instantiate(decalShadow, transform.position, Quaternion.identity);
 	}
 	public virtual void StartAnimation(HELLOAnimState animtype)
 	{
@@ -64,22 +64,22 @@ public class TubbyHelloActivity : MonoBehaviour
 	}
 	public virtual void PlayLaughSound()
 	{
-		ptrCameraAudioSource.PlayOneShot( UnityEngine.Random.value < 0.5f ? clipLaugh_01 : clipLaugh_02 );
+		ptrCameraAudioSource.PlayOneShot(UnityEngine.Random.value < 0.5f ? clipLaugh_01 : clipLaugh_02);
 	}
 	public virtual void StartPeeking()
 	{
 		cur_aistate = HELLOAIState.Peeking;
-		StartAnimation( HELLOAnimState.Peeking );
+		StartAnimation(HELLOAnimState.Peeking);
 	}
 	public virtual void SetToIdleMode()
 	{
 		cur_aistate = HELLOAIState.Idling;
-		StartAnimation( HELLOAnimState.Idle1 );
+		StartAnimation(HELLOAnimState.Idle1);
 	}
 	public virtual void SetJumpOut()
 	{
 		cur_aistate = HELLOAIState.JumpingOut;
-		StartAnimation( HELLOAnimState.JumpOut );
+		StartAnimation(HELLOAnimState.JumpOut);
 		jumpout_timer = animation["JumpOut"].length;
 		play_delayed_sound = true;
 		delayed_sound_clip = UnityEngine.Random.value < 0.5f ? clipEhOh_01 : clipEhOh_02;
@@ -90,23 +90,23 @@ public class TubbyHelloActivity : MonoBehaviour
 		if (cur_aistate != HELLOAIState.Idling)
 			return;
 		cur_aistate = HELLOAIState.Touched;
-		StartAnimation( HELLOAnimState.Touched );
+		StartAnimation(HELLOAnimState.Touched);
 		touched_timer = animation["Touched"].length;
-		PlayNameSound( 0.2f );
+		PlayNameSound(0.2f);
 	}
 	public virtual void Update()
 	{
 		switch (cur_aistate)
 		{
-			case HELLOAIState.Touched: UpdateTouched( Time.deltaTime ); break;
-			case HELLOAIState.JumpingOut: UpdateJumpingOut( Time.deltaTime ); break;
+			case HELLOAIState.Touched: UpdateTouched(Time.deltaTime); break;
+			case HELLOAIState.JumpingOut: UpdateJumpingOut(Time.deltaTime); break;
 		}
-		UpdateAnimation( Time.deltaTime );
+		UpdateAnimation(Time.deltaTime);
 		UpdateShadow();
 		if (play_delayed_sound && (delayed_sound_time -= Time.deltaTime) < 0)
 		{
 			play_delayed_sound = false;
-			ptrCameraAudioSource.PlayOneShot( delayed_sound_clip );
+			ptrCameraAudioSource.PlayOneShot(delayed_sound_clip);
 		}
 	}
 	public virtual void UpdateTouched(float deltatime)
@@ -121,7 +121,7 @@ public class TubbyHelloActivity : MonoBehaviour
 		switch_anim_state = false;
 		cur_animstate = dest_animstate;
 		if (cur_animstate != HELLOAnimState.Empty)
-			animation.CrossFade( cur_animstate.ToString() );
+			animation.CrossFade(cur_animstate.ToString());
 	}
 	public virtual void UpdateIdling(float deltatime)
 	{
@@ -137,7 +137,7 @@ public class TubbyHelloActivity : MonoBehaviour
 	public virtual void UpdateShadow()
 	{
 		var p = shadowHelper != null ? shadowHelper.position : transform.position;
-		thisShadow.transform.position = new Vector3( p.x, 0, p.z );
+		thisShadow.transform.position = new Vector3(p.x, 0, p.z);
 	}
 	public virtual void Main()
 	{

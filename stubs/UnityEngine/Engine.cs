@@ -12,35 +12,26 @@ public static class Engine
 {
 	public static List<GameObject> objects = new();
 	public static int nextLevel = -1;
-	public static string drawn = "", lastDrawn = "";
+	public static string drawn = "", lastDrawn;
 	public static Action afterFrame;
 	public static void Log(string line) => Console.WriteLine($"{Time.time:0.00} {line}");
 	public static void Reset()
 	{
 		objects.Clear();
-		(Time.time, lastDrawn, Screen.width, Screen.height, Input.deviceOrientation) = (0, "", 480, 320, 0);
-		Random.rng = new System.Random(1);
+		(Time.time, lastDrawn, Screen.width, Screen.height, Input.deviceOrientation, Random.rng) = (0, "", 480, 320, 0, new(1));
 	}
-	static Behaviour[] Live() => objects.ToArray().Where(o => o.active).SelectMany(o => o.GetComponents<Behaviour>()).ToArray();
+	static Behaviour[] Live(Func<Behaviour, bool> which) => objects.ToArray().Where(o => o.active).SelectMany(o => o.GetComponents<Behaviour>()).Where(which).ToArray();
 	public static void Call(Component c, string method) => c.GetType().GetMethod(method, Type.EmptyTypes)?.Invoke(c, null);
 	public static void Frame()
 	{
-		foreach (var b in Live().Where(b => !b.awoke))
-		{
-			b.awoke = true;
-			Call(b, "Awake");
-		}
-		foreach (var b in Live().Where(b => b.enabled && !b.started))
-		{
-			b.started = true;
-			Call(b, "Start");
-		}
-		foreach (var b in Live().Where(b => b.enabled && b.gameObject.active)) Call(b, "Update");
+		foreach (var b in Live(b => !b.awoke)) Call(b, "Awake", b.awoke = true);
+		foreach (var b in Live(b => b.enabled && !b.started)) Call(b, "Start", b.started = true);
+		foreach (var b in Live(b => b.enabled)) Call(b, "Update", b.gameObject.active);
 		drawn = "";
-		foreach (var b in Live().Where(b => b.enabled))
+		foreach (var b in Live(b => b.enabled))
 		{
-			(GUI.color, GUI.angle) = (b is GUITexture g ? g.color : Color.white, 0);
-			if (b is GUITexture t) GUI.DrawTexture(new Rect(), t.texture);
+			(GUI.color, GUI.angle) = (b is GUITexture t ? t.color : Color.white, 0);
+			if (b is GUITexture g) GUI.DrawTexture(new(), g.texture);
 			Call(b, "OnGUI");
 		}
 		var names = string.Join(" ", drawn.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(d => d.Split('@')[0]));
@@ -48,6 +39,10 @@ public static class Engine
 		lastDrawn = names;
 		afterFrame?.Invoke();
 		Time.time += Time.deltaTime;
+	}
+	static void Call(Behaviour b, string method, bool when)
+	{
+		if (when) Call(b, method);
 	}
 }
 
@@ -68,7 +63,6 @@ public class Object
 		Engine.objects.Remove(t.gameObject);
 	}
 	public static Object[] FindObjectsOfType(Type type) => Engine.objects.Where(o => o.active).SelectMany(o => o.components).Where(type.IsInstanceOfType).ToArray();
-	internal Object Copy() => (Object)MemberwiseClone();
 }
 
 public class GameObject : Object
@@ -87,18 +81,18 @@ public class GameObject : Object
 	public T AddComponent<T>() where T : Component, new() => Attach(new T());
 	T Attach<T>(T c) where T : Component
 	{
-		c.gameObject = this;
 		components.Add(c);
+		c.gameObject = this;
 		return c;
 	}
 	public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 	public T[] GetComponents<T>() => components.OfType<T>().ToArray();
-	public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.active && o.name == name);
+	public static GameObject Find(string name) => Engine.objects.Find(o => o.active && o.name == name);
 	internal GameObject Clone(Transform parent)
 	{
 		var g = new GameObject(parent != null ? name : name + "(Clone)") { active = active };
 		g.components.Clear();
-		foreach (var c in components) g.Attach((Component)c.Copy());
+		foreach (var c in components) g.Attach((Component)c.MemberwiseClone());
 		g.transform.children = new();
 		g.transform.parent = parent;
 		foreach (var c in transform.children) c.gameObject.Clone(g.transform);
@@ -114,6 +108,9 @@ public class Component : Object
 	public Animation animation => gameObject.animation;
 	public Camera camera => gameObject.camera;
 	public T GetComponent<T>() => gameObject.GetComponent<T>();
+	public void SendMessage(string methodName, SendMessageOptions options) => gameObject.components.ForEach(c => Engine.Call(c, methodName));
+	public void SendMessage(string methodName, object value, SendMessageOptions options) => gameObject.components.ForEach(c => c.GetType().GetMethod(methodName, new[] { value.GetType() })?.Invoke(c, new[] { value }));
+	internal new object MemberwiseClone() => base.MemberwiseClone();
 }
 
 public class Behaviour : Component
@@ -128,17 +125,17 @@ public class MonoBehaviour : Behaviour
 
 public class Transform : Component, IEnumerable
 {
-	Vector3 p;
+	Vector3 at;
 	Transform up;
 	internal List<Transform> children = new();
 	public Quaternion rotation;
 	public Vector3 position
 	{
-		get => p;
+		get => at;
 		set
 		{
-			foreach (var c in children) c.position += value - p;
-			p = value;
+			foreach (var c in children) c.position += value - at;
+			at = value;
 		}
 	}
 	public Transform parent
@@ -147,12 +144,11 @@ public class Transform : Component, IEnumerable
 		set
 		{
 			up?.children.Remove(this);
-			up = value;
-			up?.children.Add(this);
+			(up = value)?.children.Add(this);
 		}
 	}
 	public Vector3 forward => rotation * Vector3.forward;
-	public void LookAt(Vector3 worldPosition) => rotation = Quaternion.LookRotation(worldPosition - p);
+	public void LookAt(Vector3 worldPosition) => rotation = Quaternion.LookRotation(worldPosition - at);
 	public IEnumerator GetEnumerator() => children.GetEnumerator();
 }
 
@@ -168,19 +164,15 @@ public struct Vector3
 {
 	public float x, y, z;
 	public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
-	public static Vector3 zero => new();
 	public static Vector3 forward => new(0, 0, 1);
 	public static Vector3 up => new(0, 1, 0);
 	public static Vector3 right => new(1, 0, 0);
-	public float magnitude => M.Sqrt(Dot(this, this));
-	public Vector3 normalized => this / magnitude;
 	public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
-	public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
+	public static float Distance(Vector3 a, Vector3 b) => M.Sqrt(Dot(a - b, a - b));
 	public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Mathf.Clamp01(t);
 	public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
 	public static Vector3 operator -(Vector3 a, Vector3 b) => a + b * -1;
 	public static Vector3 operator *(Vector3 a, float d) => new(a.x * d, a.y * d, a.z * d);
-	public static Vector3 operator /(Vector3 a, float d) => a * (1 / d);
 	public override string ToString() => $"({x:0.0}, {y:0.0}, {z:0.0})";
 }
 
@@ -189,9 +181,8 @@ public struct Quaternion
 {
 	float pitch, yaw;
 	public static Quaternion identity => new();
-	public static Quaternion Euler(float x, float y, float z) => new() { pitch = x, yaw = y };
-	public static Quaternion LookRotation(Vector3 forward) => Euler(M.Atan2(-forward.y, M.Sqrt(forward.x * forward.x + forward.z * forward.z)) * Mathf.Rad2Deg, M.Atan2(forward.x, forward.z) * Mathf.Rad2Deg, 0);
-	public static Quaternion Slerp(Quaternion a, Quaternion b, float t) => Euler(Mathf.LerpAngle(a.pitch, b.pitch, t), Mathf.LerpAngle(a.yaw, b.yaw, t), 0);
+	public static Quaternion LookRotation(Vector3 forward) => new() { pitch = M.Atan2(-forward.y, M.Sqrt(forward.x * forward.x + forward.z * forward.z)) * Mathf.Rad2Deg, yaw = M.Atan2(forward.x, forward.z) * Mathf.Rad2Deg };
+	public static Quaternion Slerp(Quaternion a, Quaternion b, float t) => new() { pitch = Mathf.LerpAngle(a.pitch, b.pitch, t), yaw = Mathf.LerpAngle(a.yaw, b.yaw, t) };
 	public static Vector3 operator *(Quaternion q, Vector3 v)
 	{
 		float p = q.pitch * Mathf.Deg2Rad, w = q.yaw * Mathf.Deg2Rad, y = v.y * M.Cos(p) - v.z * M.Sin(p), z = v.y * M.Sin(p) + v.z * M.Cos(p);
@@ -202,6 +193,8 @@ public struct Quaternion
 public static class Mathf
 {
 	public const float Deg2Rad = M.PI / 180, Rad2Deg = 180 / M.PI;
+	public static float Min(float a, float b) => M.Min(a, b);
+	public static float Max(float a, float b) => M.Max(a, b);
 	public static float Clamp(float value, float min, float max) => M.Max(min, M.Min(max, value));
 	public static float Clamp01(float value) => Clamp(value, 0, 1);
 	public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
@@ -237,7 +230,7 @@ public static class Physics
 	{
 		hitInfo = new();
 		float best = float.MaxValue;
-		foreach (var c in Engine.objects.Where(o => o.active).SelectMany(o => o.GetComponents<SphereCollider>()))
+		foreach (var c in Engine.objects.Where(o => o.active).Select(o => o.GetComponent<SphereCollider>()).Where(c => c != null))
 		{
 			var o = c.transform.position - ray.origin;
 			float t = Vector3.Dot(o, ray.direction);
@@ -249,9 +242,13 @@ public static class Physics
 
 public class Camera : Behaviour
 {
-	public static Camera main => Engine.objects.Select(o => o.camera).FirstOrDefault(c => c != null && c.gameObject.active);
+	public static Camera main => Engine.objects.Find(o => o.active && o.camera != null)?.camera;
 	float Focal => Screen.height / 2 / M.Tan(30 * Mathf.Deg2Rad);
-	public Ray ScreenPointToRay(Vector3 position) => new() { origin = transform.position, direction = (transform.rotation * new Vector3(position.x - Screen.width / 2f, position.y - Screen.height / 2f, Focal)).normalized };
+	public Ray ScreenPointToRay(Vector3 position)
+	{
+		var d = transform.rotation * new Vector3(position.x - Screen.width / 2f, position.y - Screen.height / 2f, Focal);
+		return new() { origin = transform.position, direction = d * (1 / M.Sqrt(Vector3.Dot(d, d))) };
+	}
 	public Vector3 WorldToScreenPoint(Vector3 position)
 	{
 		var (q, d) = (transform.rotation, position - transform.position);
@@ -282,6 +279,10 @@ public class AnimationState
 	public float length = 1;
 	public WrapMode wrapMode;
 }
+
+public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+
+public enum WrapMode { Once = 1, Loop = 2 }
 
 /// <summary>Plays blank clips of a second each, by name, and logs each change of clip.</summary>
 public class Animation : Behaviour
@@ -399,16 +400,7 @@ public static class Input
 public static class Screen
 {
 	public static int width, height;
-	static ScreenOrientation now = ScreenOrientation.LandscapeLeft;
-	public static ScreenOrientation orientation
-	{
-		get => now;
-		set
-		{
-			if (now != value) Engine.Log("screen " + value);
-			now = value;
-		}
-	}
+	public static ScreenOrientation orientation = ScreenOrientation.LandscapeLeft;
 }
 
 public static class Time
@@ -439,5 +431,3 @@ public static class Handheld
 		return true;
 	}
 }
-
-public enum WrapMode { Once = 1, Loop = 2 }
