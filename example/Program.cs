@@ -7,7 +7,7 @@ using UnityEngine;
 
 public static class Program
 {
-	static readonly string[] levels = { "MainMenu", "Hello", "Segue", "Hills", "ByeBye" }, tubbies = { "TinkyWinky", "Dipsy", "LaaLaa", "Po" };
+	static string[] levels = { "MainMenu", "Hello", "Segue", "Hills", "ByeBye" }, tubbies = { "TinkyWinky", "Dipsy", "LaaLaa", "Po" };
 	static bool all, done;
 	static Component manager;
 	static string state;
@@ -15,11 +15,10 @@ public static class Program
 
 	public static void Main(string[] args) => Run(args[0], Console.In);
 
-	/// <summary>Plays from the level's start; edit changes its objects before the first frame.</summary>
 	public static void Run(string level, TextReader input, Action edit = null)
 	{
 		Engine.Reset();
-		(Program.edit, Engine.afterFrame, all) = (edit, LogState, level == "all");
+		(Program.edit, Engine.afterFrame, all) = (edit, AfterFrame, level == "all");
 		Load(all ? 1 : Array.IndexOf(levels, level));
 		for (string line; !done && (line = input.ReadLine()) != null;)
 		{
@@ -27,11 +26,14 @@ public static class Program
 			float Arg(int i) => float.Parse(a[i]);
 			var named = GameObject.Find(a.Last());
 			if (a[0] == "wait")
-				for (int n = (int)(Arg(1) * 30); n > 0 && !done; n--) Step();
+				for (int n = (int)(Arg(1) * 30); n > 0 && !done; n--) Engine.Frame();
 			if (a[0] == "tap")
 				Touch(a.Length > 2 ? new Vector2(Arg(1), Arg(2)) : OnScreen(a[1]), TouchPhase.Began);
 			if (a[0] == "drag")
-				for (int i = 0; i <= 15; i++) Touch(Vector3.Lerp(OnScreen(a[1]), new Vector3(Arg(2), Arg(3), 0), i / 15f), i == 0 ? TouchPhase.Began : i < 15 ? TouchPhase.Moved : TouchPhase.Ended);
+			{
+				var from = OnScreen(a[1]);
+				for (int i = 0; i <= 15; i++) Touch(Vector3.Lerp(from, new Vector3(Arg(2), Arg(3), 0), i / 15f), i == 0 ? TouchPhase.Began : i < 15 ? TouchPhase.Moved : TouchPhase.Ended);
+			}
 			if (a[0] == "turn")
 				Input.deviceOrientation = a[1] == "left" ? DeviceOrientation.LandscapeLeft : DeviceOrientation.LandscapeRight;
 			if (a[0] == "screen")
@@ -53,17 +55,12 @@ public static class Program
 		}
 	}
 
-	static void Step()
+	static void AfterFrame()
 	{
-		Engine.Frame();
-		if (Engine.nextLevel >= 0) Load(all || Engine.nextLevel == 0 ? Engine.nextLevel : -1);
-	}
-
-	static void LogState()
-	{
-		var now = manager?.GetType().GetField("curcam_state", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(manager).ToString();
+		var now = manager.GetType().GetField("curcam_state", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(manager).ToString();
 		if (now != state) Engine.Log("state " + now);
 		state = now;
+		if (Engine.nextLevel >= 0) Load(all || Engine.nextLevel == 0 ? Engine.nextLevel : -1);
 	}
 
 	static Vector2 OnScreen(string name)
@@ -77,7 +74,7 @@ public static class Program
 	static void Touch(Vector2 at, TouchPhase phase)
 	{
 		Input.touches = at.x < 0 ? new Touch[0] : new[] { new Touch { position = at, phase = phase } };
-		Step();
+		Engine.Frame();
 		Input.touches = new Touch[0];
 	}
 
@@ -101,10 +98,11 @@ public static class Program
 		if (index == 1)
 		{
 			var m = host.AddComponent<HelloSceneManager>();
-			(m.loadingscreen_obj, m.starting_wps, m.tubbylist, m.loading_object) = (loading, wps, Tubbies<TubbyHelloActivity>(), Obj("loading_object", 0, 0, 0));
+			(m.loadingscreen_obj, m.starting_wps, m.tubbylist) = (loading, wps, Tubbies<TubbyHelloActivity>());
 			m.camera_wps = new[] { View(0, 8, -20), View(6, 5, -14), View(0, 3, -8) };
 			foreach (var t in m.tubbylist) t.GetComponent<TubbyHelloActivity>().shadowHelper = Obj("shadowHelper", 0, 1, 0, t.transform).transform;
-			foreach (var name in new[] { "loading_object", "intrologo" }) (GameObject.Find(name) ?? Obj(name, 0, 0, 0)).AddComponent<GUITexture>().texture = new Texture2D(64, 64) { name = name };
+			foreach (var name in new[] { "loading_object", "intrologo" }) Obj(name, 0, 0, 0).AddComponent<GUITexture>().texture = new Texture2D(64, 64) { name = name };
+			m.loading_object = GameObject.Find("loading_object");
 		}
 		if (index == 2)
 		{

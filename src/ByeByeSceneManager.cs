@@ -61,6 +61,7 @@ public class ByeByeSceneManager : MonoBehaviour
 	private object tubbies_hidden;
 	private AudioSource ptrCameraAudioSource;
 	private AudioSource ptrCameraFxSource;
+	static string[] names = { "TinkyWinky", "Dipsy", "LaaLaa", "Po" };
 	public virtual void Awake()
 	{
 		curcam = Camera.main.gameObject;
@@ -70,7 +71,7 @@ public class ByeByeSceneManager : MonoBehaviour
 	}
 	public virtual void Start()
 	{
-		ptrCameraAudioSource.PlayOneShot( themeClip );
+		ptrCameraAudioSource.PlayOneShot(themeClip);
 		MoveTubbiesToStartingWPs();
 		if (skipintro)
 		{
@@ -82,23 +83,20 @@ public class ByeByeSceneManager : MonoBehaviour
 	}
 	public virtual void MoveTubbiesToStartingWPs()
 	{
-		var names = new[] { "TinkyWinky", "Dipsy", "LaaLaa", "Po" };
 		for (int i = 0; i < 4 && i < starting_wps.Length; i++)
-			GameObject.Find( names[i] ).GetComponent<TubbyByeByeActivity>().SetStartingWP( starting_wps[i] );
+			GameObject.Find(names[i]).GetComponent<TubbyByeByeActivity>().SetStartingWP(starting_wps[i]);
 	}
 	public virtual void checkOrientation()
 	{
-		var o = Input.deviceOrientation;
-		if (o == DeviceOrientation.LandscapeLeft || o == DeviceOrientation.LandscapeRight)
-			Screen.orientation = (ScreenOrientation)o;
+		loadingscreen_obj.GetComponent<LoadingScreenScript>().checkOrientation();
 	}
 	public virtual void Update()
 	{
 		checkOrientation();
 		UpdateTouches();
 		var state = curcam_state.ToString();
-		SendMessage( "UpdateCam" + state, SendMessageOptions.DontRequireReceiver );
-		SendMessage( "Update" + state, SendMessageOptions.DontRequireReceiver );
+		SendMessage("UpdateCam" + state, SendMessageOptions.DontRequireReceiver);
+		SendMessage("Update" + state, SendMessageOptions.DontRequireReceiver);
 	}
 	public virtual void UpdateTouches()
 	{
@@ -111,8 +109,8 @@ public class ByeByeSceneManager : MonoBehaviour
 				touch_doubletap = pos > 0 && pos == doubletap_pos && lasttouch_timer < 0.5f;
 				doubletap_pos = pos;
 				lasttouch_timer = 0;
-				if (curcam_state == BBCameraState.MainView && Physics.Raycast( curcam.camera.ScreenPointToRay( t.position ), out hit ))
-					HideTubby( hit.transform.name );
+				if (curcam_state == BBCameraState.MainView && Physics.Raycast(curcam.camera.ScreenPointToRay(t.position), out hit))
+					HideTubby(hit.transform.name);
 			}
 		if (!touch_doubletap)
 			return;
@@ -123,36 +121,36 @@ public class ByeByeSceneManager : MonoBehaviour
 	}
 	public virtual void PlayTrumpetAnimation( string animname, bool loop )
 	{
-		var trumpet = GameObject.Find( "Trumpet" ).animation;
+		var trumpet = GameObject.Find("Trumpet").animation;
 		trumpet[animname].wrapMode = loop ? WrapMode.Loop : WrapMode.Once;
-		trumpet.Play( animname );
+		trumpet.Play(animname);
 	}
 	public virtual void UpdateCamTrumpetView()
 	{
 		trumpet_timer += Time.deltaTime;
 		if (trumpet_sound_stage == 0)
 		{
-			PlayTrumpetAnimation( "Rise", false );
-			ptrCameraFxSource.PlayOneShot( clipTrumpetRising );
+			PlayTrumpetAnimation("Rise", false);
+			ptrCameraFxSource.PlayOneShot(clipTrumpetRising);
 			trumpet_sound_stage = 1;
 		}
 		else if (trumpet_sound_stage == 1 && trumpet_timer > 1.5f)
 		{
-			ptrCameraFxSource.PlayOneShot( clipTrumpetByeBye );
+			ptrCameraFxSource.PlayOneShot(clipTrumpetByeBye);
 			trumpet_sound_stage = 2;
 		}
 		else if (trumpet_timer > 3)
 			curcam.transform.position -= curcam.transform.forward * (trumpet_accel += Time.deltaTime) * Time.deltaTime;
 		if (trumpet_timer < 6)
 			return;
-		foreach (TubbyByeByeActivity t in FindObjectsOfType( typeof( TubbyByeByeActivity ) ))
-			t.StartAnimation( BBAnimState.Waving );
+		foreach (TubbyByeByeActivity t in FindObjectsOfType(typeof(TubbyByeByeActivity)))
+			t.StartAnimation(BBAnimState.Waving);
 		tubby_waving_timer = 3;
 		curcam_state = BBCameraState.TubbyWaving;
 	}
 	public virtual void UpdatePostTubbyWaving()
 	{
-		foreach (TubbyByeByeActivity t in FindObjectsOfType( typeof( TubbyByeByeActivity ) ))
+		foreach (TubbyByeByeActivity t in FindObjectsOfType(typeof(TubbyByeByeActivity)))
 			t.StartIdleAnim();
 		TriggerCorrectTubby();
 		curcam_state = BBCameraState.MainView;
@@ -165,7 +163,7 @@ public class ByeByeSceneManager : MonoBehaviour
 	public virtual void UpdateCamReturnToMainMenu()
 	{
 		if ((returntomainmenu_timer -= Time.deltaTime) < 0)
-			Application.LoadLevel( 0 );
+			Application.LoadLevel(0);
 	}
 	public virtual void UpdateCamAllTubbiesHiddenFadeOut()
 	{
@@ -182,15 +180,15 @@ public class ByeByeSceneManager : MonoBehaviour
 	}
 	public virtual void UpdateCamPlayMovieAndExit()
 	{
-		Handheld.PlayFullScreenMovie( "byebye.mp4" );
-		loadingscreen_obj.GetComponent<GameSequenceScript>().LoadNextGame( false );
+		Handheld.PlayFullScreenMovie("byebye.mp4");
+		loadingscreen_obj.GetComponent<GameSequenceScript>().LoadNextGame(false);
 		curcam_state = BBCameraState.LoadingLevel;
 	}
 	public virtual void UpdateCamTubbyBooDelay()
 	{
 		if ((curcam_timer -= Time.deltaTime) > 0)
 			return;
-		GameObject.Find( "Po" ).GetComponent<TubbyByeByeActivity>().OnTouched( 2 );
+		GameObject.Find("Po").GetComponent<TubbyByeByeActivity>().OnTouched(2);
 		curcam_timer = 1.5f;
 		curcam_state = BBCameraState.TubbyBoo;
 	}
@@ -198,7 +196,7 @@ public class ByeByeSceneManager : MonoBehaviour
 	{
 		if ((curcam_timer -= Time.deltaTime) > 0)
 			return;
-		ptrCameraAudioSource.PlayOneShot( clipByeByeNo );
+		ptrCameraAudioSource.PlayOneShot(clipByeByeNo);
 		curcam_timer = 4;
 		curcam_state = BBCameraState.AfterNoooo;
 	}
@@ -211,37 +209,35 @@ public class ByeByeSceneManager : MonoBehaviour
 	}
 	public virtual void TriggerCorrectTubby()
 	{
-		var names = new[] { "TinkyWinky", "Dipsy", "LaaLaa", "Po" };
 		tubby_byebye_sound_index = (int)tubbies_hidden;
 		tubby_byebye_soundvariation_index = num_byebye_sequences++ % 3;
 		play_tubby_byebye_sound = true;
 		tubby_byebye_sound_delay = 1.5f;
 		tubby_auto_hide_delay = 10;
-		GameObject.Find( names[tubby_byebye_sound_index] ).GetComponent<TubbyByeByeActivity>().StartNoticeAnim();
+		GameObject.Find(names[tubby_byebye_sound_index]).GetComponent<TubbyByeByeActivity>().StartNoticeAnim();
 	}
 	public virtual void UpdateCamMainView()
 	{
-		var names = new[] { "TinkyWinky", "Dipsy", "LaaLaa", "Po" };
 		if (play_tubby_byebye_sound && (tubby_byebye_sound_delay -= Time.deltaTime) < 0)
 		{
 			play_tubby_byebye_sound = false;
-			ptrCameraAudioSource.PlayOneShot( new[] { clipByeByeTinkyWinky, clipByeByeDipsy, clipByeByeLaaLaa, clipByeByePo, clipByeByeTinkyWinky2, clipByeByeDipsy2, clipByeByeLaaLaa2, clipByeByePo2, clipByeByeTinkyWinky3, clipByeByeDipsy3, clipByeByeLaaLaa3, clipByeByePo3 }[tubby_byebye_soundvariation_index * 4 + tubby_byebye_sound_index] );
+			ptrCameraAudioSource.PlayOneShot(new[] { clipByeByeTinkyWinky, clipByeByeDipsy, clipByeByeLaaLaa, clipByeByePo, clipByeByeTinkyWinky2, clipByeByeDipsy2, clipByeByeLaaLaa2, clipByeByePo2, clipByeByeTinkyWinky3, clipByeByeDipsy3, clipByeByeLaaLaa3, clipByeByePo3 }[tubby_byebye_soundvariation_index * 4 + tubby_byebye_sound_index]);
 		}
 		if ((tubby_auto_hide_delay -= Time.deltaTime) < 0)
-			HideTubby( names[tubby_byebye_sound_index] );
+			HideTubby(names[tubby_byebye_sound_index]);
 	}
 	/// <summary>
 	/// The parameter uses the String alias, the same System.String as string.
 	/// </summary>
 	public virtual void HideTubby( String hide_name )
 	{
-		var tubby = GameObject.Find( hide_name ).GetComponent<TubbyByeByeActivity>();
-		if (hide_name != new[] { "TinkyWinky", "Dipsy", "LaaLaa", "Po" }[tubby_byebye_sound_index])
+		var tubby = GameObject.Find(hide_name).GetComponent<TubbyByeByeActivity>();
+		if (hide_name != names[tubby_byebye_sound_index])
 		{
-			tubby.OnTouched( 1 );
+			tubby.OnTouched(1);
 			return;
 		}
-		tubby.OnTouched( 0 );
+		tubby.OnTouched(0);
 		tubbies_hidden = (int)tubbies_hidden + 1;
 		if ((int)tubbies_hidden < 4)
 			TriggerCorrectTubby();

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -101,9 +100,7 @@ public class HelloSceneManager : MonoBehaviour
 	}
 	public virtual void checkOrientation()
 	{
-		var o = Input.deviceOrientation;
-		if (o == DeviceOrientation.LandscapeLeft || o == DeviceOrientation.LandscapeRight)
-			Screen.orientation = (ScreenOrientation)o;
+		loadingscreen_obj.GetComponent<LoadingScreenScript>().checkOrientation();
 	}
 	public virtual void Update()
 	{
@@ -169,11 +166,8 @@ public class HelloSceneManager : MonoBehaviour
 	{
 		if ((random_laugh_timer -= Time.deltaTime) < 0 && tubbylist.Length > 0)
 		{
-			random_laugh_timer = UnityEngine.Random.Range(4f, 8f);
-			if (UnityEngine.Random.value < 0.5f)
-				tubbylist[UnityEngine.Random.Range(0, tubbylist.Length)].GetComponent<TubbyHelloActivity>().PlayLaughSound();
-			else if (!ptrCameraFxSource.isPlaying)
-				ptrCameraFxSource.PlayOneShot(new[] { incidental_clip1, incidental_clip2, incidental_clip3, incidental_clip4, incidental_clipballoon }[UnityEngine.Random.Range(0, 5)]);
+			random_laugh_timer = Random.Range(4f, 8f);
+			tubbylist[Random.Range(0, tubbylist.Length)].GetComponent<TubbyHelloActivity>().PlayLaughSound();
 		}
 		if (curcam_state != HELLOCameraState.Idling || (curcam_timer -= Time.deltaTime) > 0)
 			return;

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -222,15 +221,12 @@ public class HillsManager : MonoBehaviour
 	/// </summary>
 	public bool skip_intro;
 	private Transform dummyTransform;
+	static string[] names = { "TinkyWinky", "Dipsy", "LaaLaa", "Po" };
 	public virtual void Awake()
 	{
 		curcam = Camera.main.gameObject;
-		var sources = curcam.GetComponents<AudioSource>();
-		ptrCameraAudioSource = sources[0];
-		ptrCameraFxSource = sources[1];
-		ptrCameraFx2Source = sources[2];
-		ptrCameraFx3Source = sources[3];
-		ptrCameraFx4Source = sources[4];
+		ptrCameraAudioSource = curcam.GetComponents<AudioSource>()[0];
+		ptrCameraFxSource = curcam.GetComponents<AudioSource>()[1];
 	}
 	public virtual void Start()
 	{
@@ -238,15 +234,15 @@ public class HillsManager : MonoBehaviour
 		tobj_indices = new UnityScript.Lang.Array();
 		for (int i = 2; i < tubbyobjects.Length; i++)
 			if (i != 7 && i != 9)
-				tobj_indices.Add( i );
+				tobj_indices.Add(i);
 		curpartner_tubby = (curfollowing_tubby + 1) % 4;
 		valleytime = 20;
 		curcam_timer = skip_intro ? 0 : 5;
 		curcam_state = skip_intro ? HMCameraState.FadeToMainView : HMCameraState.IntroView;
 		if (skip_intro)
 			return;
-		ptrCameraAudioSource.PlayOneShot( introthemeClip );
-		MoveTubbiesToIntroWaypoints( true );
+		ptrCameraAudioSource.PlayOneShot(introthemeClip);
+		MoveTubbiesToIntroWaypoints(true);
 		dummyTransform = meetingpoint_views[0].camera.transform;
 		campos_snap = true;
 	}
@@ -255,54 +251,50 @@ public class HillsManager : MonoBehaviour
 	/// </summary>
 	public virtual void MoveTubbiesToIntroWaypoints( bool snaptubby_rotation )
 	{
-		var names = new[] { "TinkyWinky", "Dipsy", "LaaLaa", "Po" };
 		for (int i = 0; i < 4; i++)
 		{
-			var tubby = GameObject.Find( names[i] ).GetComponent<TubbyHillsActivity>();
-			tubby.SetStartingWP( meetingpoint_views[0].starting_wps[i], 0, snaptubby_rotation );
-			tubby.PlayHelloSound( i, i + 1 );
+			var tubby = GameObject.Find(names[i]).GetComponent<TubbyHillsActivity>();
+			tubby.SetStartingWP(meetingpoint_views[0].starting_wps[i], 0, snaptubby_rotation);
+			tubby.PlayHelloSound(i, i + 1);
 		}
 	}
 	public virtual void MoveTubbiesToAgainAgainWaypoints( bool again_intro )
 	{
-		var names = new[] { "TinkyWinky", "Dipsy", "LaaLaa", "Po" };
 		for (int i = 0; i < 4; i++)
-			GameObject.Find( names[i] ).GetComponent<TubbyHillsActivity>().SetAgainAgainWP( (again_intro ? meetingpoint_views : views)[views.Length - 1].starting_wps[i], 0, again_intro );
+			GameObject.Find(names[i]).GetComponent<TubbyHillsActivity>().SetAgainAgainWP((again_intro ? meetingpoint_views : views)[views.Length - 1].starting_wps[i], 0, again_intro);
 	}
 	public virtual void checkOrientation()
 	{
-		var o = Input.deviceOrientation;
-		if (o == DeviceOrientation.LandscapeLeft || o == DeviceOrientation.LandscapeRight)
-			Screen.orientation = (ScreenOrientation)o;
+		loadingscreen_obj.GetComponent<LoadingScreenScript>().checkOrientation();
 	}
 	public virtual void Update()
 	{
 		checkOrientation();
 		UpdateTouches();
 		UpdateSpecialFX();
-		if (curcam_state == HMCameraState.LookingAtTubby || curcam_state == HMCameraState.LookingAtObject || curcam_state == HMCameraState.MovingToObjectFocus || curcam_state == HMCameraState.FocusOnObject)
-			PointCameraAtTubby( 0 );
+		if (curcam_state == HMCameraState.LookingAtTubby || curcam_state == HMCameraState.MovingToObjectFocus || curcam_state == HMCameraState.FocusOnObject)
+			PointCameraAtTubby(0);
 		else if (dummyTransform != null)
 		{
-			curcam.transform.position = campos_snap ? dummyTransform.position : Vector3.Lerp( curcam.transform.position, dummyTransform.position, Time.deltaTime );
-			curcam.transform.rotation = campos_snap ? dummyTransform.rotation : Quaternion.Slerp( curcam.transform.rotation, dummyTransform.rotation, 2 * Time.deltaTime );
+			curcam.transform.position = campos_snap ? dummyTransform.position : Vector3.Lerp(curcam.transform.position, dummyTransform.position, Time.deltaTime);
+			curcam.transform.rotation = campos_snap ? dummyTransform.rotation : Quaternion.Slerp(curcam.transform.rotation, dummyTransform.rotation, 2 * Time.deltaTime);
 			campos_snap = false;
 		}
 		var state = curcam_state.ToString();
-		SendMessage( "UpdateCam" + state, SendMessageOptions.DontRequireReceiver );
-		SendMessage( "Update" + state, SendMessageOptions.DontRequireReceiver );
+		SendMessage("UpdateCam" + state, SendMessageOptions.DontRequireReceiver);
+		SendMessage("Update" + state, SendMessageOptions.DontRequireReceiver);
 	}
 	public virtual void UpdateSpecialFX()
 	{
 		if (playing_ball_soundfx && (ball_soundfx_timer -= Time.deltaTime) < 0)
 		{
-			ptrCameraFx2Source.PlayOneShot( clipObj_ballbounce );
+			ptrCameraFxSource.PlayOneShot(clipObj_ballbounce);
 			ball_soundfx_timer = 0.5f;
 			playing_ball_soundfx = --ball_soundfx_count > 0;
 		}
 		if (playing_drum_soundfx && (drum_soundfx_timer -= Time.deltaTime) < 0)
 		{
-			ptrCameraFx3Source.PlayOneShot( num_drum_beats++ % 2 == 0 ? clipObj_drum1 : clipObj_drum2 );
+			ptrCameraFxSource.PlayOneShot(num_drum_beats++ % 2 == 0 ? clipObj_drum1 : clipObj_drum2);
 			drum_soundfx_timer = 0.4f;
 			playing_drum_soundfx = --drum_soundfx_count > 0;
 		}
@@ -319,7 +311,7 @@ public class HillsManager : MonoBehaviour
 				doubletap_pos = pos;
 				lasttouch_timer = 0;
 				touchCount++;
-				if (curcam_state == HMCameraState.MainView && Physics.Raycast( curcam.camera.ScreenPointToRay( t.position ), out hit ) && hit.transform.gameObject == curfollowing_tubby_object)
+				if (curcam_state == HMCameraState.MainView && Physics.Raycast(curcam.camera.ScreenPointToRay(t.position), out hit) && hit.transform.gameObject == curfollowing_tubby_object)
 				{
 					curfollowing_tubby_object.GetComponent<TubbyHillsActivity>().OnTouched();
 					curcam_lookatobject = curfollowing_tubby_object;
@@ -331,9 +323,10 @@ public class HillsManager : MonoBehaviour
 				heldobject_obj = null;
 			else if (heldobject_obj != null)
 			{
-				heldobject_destx = Mathf.Clamp( heldobject_obj.transform.position.x + (t.position.x - heldobject_mousexpos) / 40, Mathf.Min( heldobject_minx, heldobject_maxx ), Mathf.Max( heldobject_minx, heldobject_maxx ) );
-				heldobject_desty = Mathf.Clamp( heldobject_obj.transform.position.z + (t.position.y - heldobject_mouseypos) / 40, Mathf.Min( heldobject_miny, heldobject_maxy ), Mathf.Max( heldobject_miny, heldobject_maxy ) );
-				heldobject_obj.transform.position = new Vector3( heldobject_destx, heldobject_obj.transform.position.y, heldobject_desty );
+				var to = heldobject_obj.transform.position + new Vector3(t.position.x - heldobject_mousexpos, 0, t.position.y - heldobject_mouseypos) * 0.025f;
+				heldobject_destx = Mathf.Clamp(to.x, Mathf.Min(heldobject_minx, heldobject_maxx), Mathf.Max(heldobject_minx, heldobject_maxx));
+				heldobject_desty = Mathf.Clamp(to.z, Mathf.Min(heldobject_miny, heldobject_maxy), Mathf.Max(heldobject_miny, heldobject_maxy));
+				heldobject_obj.transform.position = new Vector3(heldobject_destx, to.y, heldobject_desty);
 				heldobject_mousexpos = t.position.x;
 				heldobject_mouseypos = t.position.y;
 			}
@@ -354,7 +347,7 @@ public class HillsManager : MonoBehaviour
 	public virtual void UpdateCamReturnToMainMenu()
 	{
 		if ((returntomainmenu_timer -= Time.deltaTime) < 0)
-			Application.LoadLevel( 0 );
+			Application.LoadLevel(0);
 	}
 	public virtual void UpdateCamLeavingMeetingPoint()
 	{
@@ -368,7 +361,7 @@ public class HillsManager : MonoBehaviour
 	{
 		if ((meetingpoint_timer -= Time.deltaTime) > 0)
 			return;
-		curpartner_tubby_object.GetComponent<TubbyHillsActivity>().SetAgainAgainWP( views[curview_index].starting_wps[curpartner_tubby], 0, false );
+		curpartner_tubby_object.GetComponent<TubbyHillsActivity>().SetAgainAgainWP(views[curview_index].starting_wps[curpartner_tubby], 0, false);
 		partnertubby_state = HMTubbyState.MovingOut;
 		dummyTransform = views[curview_index].camera.transform;
 		curcam_timer = 2;
@@ -385,11 +378,11 @@ public class HillsManager : MonoBehaviour
 	{
 		curcam_timer -= Time.deltaTime;
 		if (!played_hello_tubby_sound)
-			ptrCameraFx4Source.PlayOneShot( new[] { clipVO_hello_tinkywinky, clipVO_hello_dipsy, clipVO_hello_laalaa, clipVO_hello_po }[curfollowing_tubby] );
+			ptrCameraAudioSource.PlayOneShot(new[] { clipVO_hello_tinkywinky, clipVO_hello_dipsy, clipVO_hello_laalaa, clipVO_hello_po }[curfollowing_tubby]);
 		played_hello_tubby_sound = true;
 		if (!played_whereisfavourite_tubby_sound && curcam_timer < 2)
 		{
-			ptrCameraFx4Source.PlayOneShot( new[] { clipVO_whereisfavourite_tinkywinky, clipVO_whereisfavourite_dipsy, clipVO_whereisfavourite_laalaa, clipVO_whereisfavourite_po }[curfollowing_tubby] );
+			ptrCameraAudioSource.PlayOneShot(new[] { clipVO_whereisfavourite_tinkywinky, clipVO_whereisfavourite_dipsy, clipVO_whereisfavourite_laalaa, clipVO_whereisfavourite_po }[curfollowing_tubby]);
 			played_whereisfavourite_tubby_sound = true;
 		}
 		if (curcam_timer < 0)
@@ -397,15 +390,15 @@ public class HillsManager : MonoBehaviour
 	}
 	public virtual void UpdateMovingToObjectFocus()
 	{
-		if (Vector3.Distance( curfollowing_tubby_object.transform.position, curcam_lookatobject.transform.position ) > 1.6f)
+		if (Vector3.Distance(curfollowing_tubby_object.transform.position, curcam_lookatobject.transform.position) > 1.6f)
 			return;
 		var tubby = curfollowing_tubby_object.GetComponent<TubbyHillsActivity>();
-		var favourite = curcam_lookatobject.name.StartsWith( ((GameObject)tubbyobjects[new[] { 0, 7, 1, 9 }[curfollowing_tubby]]).name );
-		var side = Vector3.Dot( curcam_lookatobject.transform.position - curfollowing_tubby_object.transform.position, curcam.transform.rotation * Vector3.right );
+		var favourite = curcam_lookatobject.name.StartsWith(((GameObject)tubbyobjects[new[] { 0, 7, 1, 9 }[curfollowing_tubby]]).name);
+		var side = Vector3.Dot(curcam_lookatobject.transform.position - curfollowing_tubby_object.transform.position, curcam.transform.rotation * Vector3.right);
 		if (side < -0.5f || favourite && side < 0)
-			tubby.SetLookAtLeftAnim( favourite, UnityEngine.Random.Range( 0, 3 ) );
+			tubby.SetLookAtLeftAnim(favourite, Random.Range(0, 3));
 		else if (side > 0.5f || favourite)
-			tubby.SetLookAtRightAnim( favourite, UnityEngine.Random.Range( 0, 3 ) );
+			tubby.SetLookAtRightAnim(favourite, Random.Range(0, 3));
 		else
 			tubby.SetLookAtAnim();
 		curcam_timer = 3;
@@ -413,12 +406,10 @@ public class HillsManager : MonoBehaviour
 	}
 	public virtual void UpdateFocusOnObject()
 	{
-		CheckForObjectTouches( false );
-		if (curcam_state == HMCameraState.FocusOnObject && (curcam_timer -= Time.deltaTime) < 0)
-		{
-			curcam_timer = 1;
-			curcam_state = HMCameraState.MovingFromObjectFocus;
-		}
+		if ((curcam_timer -= Time.deltaTime) > 0)
+			return;
+		curcam_timer = 1;
+		curcam_state = HMCameraState.MovingFromObjectFocus;
 	}
 	public virtual void UpdateMovingFromObjectFocus()
 	{
@@ -434,8 +425,8 @@ public class HillsManager : MonoBehaviour
 		}
 		if ((curcam_timer -= Time.deltaTime) > 0)
 			return;
-		curfollowing_tubby_object.GetComponent<TubbyHillsActivity>().SetMeetingPlaceWP( meetingpoint_views[curview_index].starting_wps[curfollowing_tubby] );
-		curpartner_tubby_object.GetComponent<TubbyHillsActivity>().SetMeetingPlaceWP( meetingpoint_views[curview_index].starting_wps[curpartner_tubby] );
+		curfollowing_tubby_object.GetComponent<TubbyHillsActivity>().SetMeetingPlaceWP(meetingpoint_views[curview_index].starting_wps[curfollowing_tubby]);
+		curpartner_tubby_object.GetComponent<TubbyHillsActivity>().SetMeetingPlaceWP(meetingpoint_views[curview_index].starting_wps[curpartner_tubby]);
 		dummyTransform = meetingpoint_views[curview_index].camera.transform;
 		curcam_timer = 4;
 		curcam_state = HMCameraState.MovingToMeetingPoint;
@@ -451,8 +442,8 @@ public class HillsManager : MonoBehaviour
 		curcam_state = ++glob_valley_index < views.Length ? HMCameraState.FadeToMainView : HMCameraState.AgainView;
 		if (curcam_state == HMCameraState.FadeToMainView)
 			return;
-		MoveTubbiesToAgainAgainWaypoints( true );
-		curpartner_tubby_object.GetComponent<TubbyHillsActivity>().PlaySoundAgainDelayed( 1 );
+		MoveTubbiesToAgainAgainWaypoints(true);
+		curpartner_tubby_object.GetComponent<TubbyHillsActivity>().PlaySoundAgainDelayed(1);
 		dummyTransform = meetingpoint_views[views.Length - 1].camera.transform;
 		campos_snap = true;
 		curcam.GetComponent<FadeInOut>().fadeIn();
@@ -461,39 +452,33 @@ public class HillsManager : MonoBehaviour
 	public virtual void PlayTouchedObjectSound( int obj_index )
 	{
 		var clip = new[] { obj0_audioclip, obj1_audioclip, obj2_audioclip, obj3_audioclip }[obj_index];
-		playing_ball_soundfx |= clip == clipObj_ballbounce;
-		playing_drum_soundfx |= clip == clipObj_drum1;
 		if (clip == clipObj_ballbounce)
-			ball_soundfx_count = 4;
-		if (clip == clipObj_drum1)
-			drum_soundfx_count = 4;
-		if (clip == clipObj_talkingflowers && flower_sequence++ % 2 == 1)
-			clip = clipObj_talkingflowers2;
-		if (clip == clipObj_lion1 && lion_sequence++ % 2 == 1)
-			clip = clipObj_lion2;
-		if (clip == clipObj_bear1 && bear_sequence++ % 2 == 1)
-			clip = clipObj_bear2;
-		if (clip == clipObj_hat && hat_sequence++ % 2 == 1)
-			clip = clipObj_hat2;
-		if (clip != clipObj_ballbounce && clip != clipObj_drum1)
-			ptrCameraFxSource.PlayOneShot( clip );
+			(playing_ball_soundfx, ball_soundfx_count) = (true, 4);
+		else if (clip == clipObj_drum1)
+			(playing_drum_soundfx, drum_soundfx_count) = (true, 4);
+		else
+		{
+			if (clip == clipObj_talkingflowers && flower_sequence++ % 2 == 1)
+				clip = clipObj_talkingflowers2;
+			if (clip == clipObj_lion1 && lion_sequence++ % 2 == 1)
+				clip = clipObj_lion2;
+			if (clip == clipObj_bear1 && bear_sequence++ % 2 == 1)
+				clip = clipObj_bear2;
+			if (clip == clipObj_hat && hat_sequence++ % 2 == 1)
+				clip = clipObj_hat2;
+			ptrCameraFxSource.PlayOneShot(clip);
+		}
 	}
 	public virtual void UpdateCamReturningFromObject()
 	{
-		if ((curcam_timer -= Time.deltaTime) < 0)
-			curcam_state = HMCameraState.MainView;
 	}
 	public virtual void UpdateCamLookingAtObject()
 	{
-		if ((curcam_timer -= Time.deltaTime) > 0)
-			return;
-		curcam_timer = 1;
-		curcam_state = HMCameraState.ReturningFromObject;
 	}
 	public virtual void DestroyOldObjects()
 	{
 		foreach (var obj in new[] { newobj0, newobj1, newobj2, newobj3 })
-			Destroy( obj );
+			Destroy(obj);
 		heldobject_obj = null;
 	}
 	public virtual void UpdateFadeToMainView()
@@ -503,11 +488,11 @@ public class HillsManager : MonoBehaviour
 		curview_index = glob_valley_index;
 		dummyTransform = views[curview_index].camera.transform;
 		campos_snap = true;
-		curfollowing_tubby_object = GameObject.Find( new[] { "TinkyWinky", "Dipsy", "LaaLaa", "Po" }[curfollowing_tubby] );
-		curfollowing_tubby_object.GetComponent<TubbyHillsActivity>().SetStartingWP( views[curview_index].starting_wps[curfollowing_tubby], 1, true );
+		curfollowing_tubby_object = GameObject.Find(names[curfollowing_tubby]);
+		curfollowing_tubby_object.GetComponent<TubbyHillsActivity>().SetStartingWP(views[curview_index].starting_wps[curfollowing_tubby], 1, true);
 		UpdateTubbyObjects();
-		ptrCameraAudioSource.PlayOneShot( themeClip );
-		ptrCameraFx4Source.PlayOneShot( clipVO_timetoexplore );
+		ptrCameraAudioSource.PlayOneShot(themeClip);
+		ptrCameraAudioSource.PlayOneShot(clipVO_timetoexplore);
 		played_hello_tubby_sound = played_whereisfavourite_tubby_sound = false;
 		runningtime = tap_vo_sound_delay = 0;
 		curcam.GetComponent<FadeInOut>().fadeIn();
@@ -518,7 +503,7 @@ public class HillsManager : MonoBehaviour
 		if ((tap_vo_sound_delay += Time.deltaTime) < 10)
 			return;
 		tap_vo_sound_delay = 0;
-		ptrCameraFx4Source.PlayOneShot( numtouches > 0 ? new[] { clipVO_tapmultipleobjects1, clipVO_tapmultipleobjects2, clipVO_tapmultipleobjects3, clipVO_tapmultipleobjects4 }[UnityEngine.Random.Range( 0, 4 )] : new[] { clipVO_tapobject1, clipVO_tapobject2, clipVO_tapobject3 }[UnityEngine.Random.Range( 0, 3 )] );
+		ptrCameraAudioSource.PlayOneShot(numtouches > 0 ? new[] { clipVO_tapmultipleobjects1, clipVO_tapmultipleobjects2, clipVO_tapmultipleobjects3, clipVO_tapmultipleobjects4 }[Random.Range(0, 4)] : new[] { clipVO_tapobject1, clipVO_tapobject2, clipVO_tapobject3 }[Random.Range(0, 3)]);
 	}
 	public virtual void UpdateCamIntroRunAway()
 	{
@@ -540,10 +525,9 @@ public class HillsManager : MonoBehaviour
 	{
 		if ((curcam_timer -= Time.deltaTime) > 0)
 			return;
-		var names = new[] { "TinkyWinky", "Dipsy", "LaaLaa", "Po" };
 		for (int i = 0; i < 4; i++)
 			if (i != curfollowing_tubby)
-				GameObject.Find( names[i] ).GetComponent<TubbyHillsActivity>().SetAgainAgainWP( views[0].starting_wps[i], 0, false );
+				GameObject.Find(names[i]).GetComponent<TubbyHillsActivity>().SetAgainAgainWP(views[0].starting_wps[i], 0, false);
 		curcam_timer = 3;
 		curcam_state = HMCameraState.IntroRunAway;
 	}
@@ -552,7 +536,7 @@ public class HillsManager : MonoBehaviour
 		if ((curcam_timer -= Time.deltaTime) > 0)
 			return;
 		touchCount = 0;
-		MoveTubbiesToAgainAgainWaypoints( ++numagain_again_seqs < 2 );
+		MoveTubbiesToAgainAgainWaypoints(++numagain_again_seqs < 2);
 		curcam_timer = 3;
 		curcam_state = numagain_again_seqs < 2 ? HMCameraState.AgainView : HMCameraState.AgainRunAway;
 	}
@@ -560,9 +544,9 @@ public class HillsManager : MonoBehaviour
 	{
 		if (!(trigger_again_again = touchCount >= againview_touchcount))
 			return;
-		foreach (TubbyHillsActivity t in FindObjectsOfType( typeof( TubbyHillsActivity ) ))
+		foreach (TubbyHillsActivity t in FindObjectsOfType(typeof(TubbyHillsActivity)))
 			t.SetHuggingAnim();
-		ptrCameraFx4Source.PlayOneShot( clipVO_bighug );
+		ptrCameraAudioSource.PlayOneShot(clipVO_bighug);
 		curcam_timer = 3;
 		curcam_state = HMCameraState.AgainViewHugging;
 	}
@@ -579,9 +563,9 @@ public class HillsManager : MonoBehaviour
 		int n = 0;
 		foreach (Transform place in valleys[glob_valley_index].transform)
 		{
-			tobj_index = n == 0 ? new[] { 0, 7, 1, 9 }[curfollowing_tubby] : (int)tobj_indices[UnityEngine.Random.Range( 0, tobj_indices.length )];
-			tobj_indices.Remove( tobj_index );
-			objs[n] = (GameObject)Instantiate( (GameObject)tubbyobjects[tobj_index], place.position, place.rotation );
+			tobj_index = n == 0 ? new[] { 0, 7, 1, 9 }[curfollowing_tubby] : (int)tobj_indices[Random.Range(0, tobj_indices.length)];
+			tobj_indices.Remove(tobj_index);
+			objs[n] = (GameObject)Instantiate((GameObject)tubbyobjects[tobj_index], place.position, place.rotation);
 			places[n] = place.gameObject;
 			audio[n] = clips[tobj_index];
 			canmove[n++] = tobj_index == 1 || tobj_index == 8 || tobj_index == 9 || tobj_index == 15 ? 1 : 0;
@@ -593,35 +577,35 @@ public class HillsManager : MonoBehaviour
 	}
 	public virtual void PointCameraAtTubby( int camera_mode )
 	{
-		var look = Quaternion.LookRotation( curcam_lookatobject.transform.position - curcam.transform.position );
-		curcam.transform.rotation = camera_mode == 1 ? look : Quaternion.Slerp( curcam.transform.rotation, look, 2 * Time.deltaTime );
+		var look = Quaternion.LookRotation(curcam_lookatobject.transform.position - curcam.transform.position);
+		curcam.transform.rotation = camera_mode == 1 ? look : Quaternion.Slerp(curcam.transform.rotation, look, 2 * Time.deltaTime);
 	}
 	public virtual void CheckForCloseTubbies()
 	{
-		if (Vector3.Distance( curfollowing_tubby_object.transform.position, curpartner_tubby_object.transform.position ) > 1.5f)
+		if (Vector3.Distance(curfollowing_tubby_object.transform.position, curpartner_tubby_object.transform.position) > 1.5f)
 			return;
 		curfollowing_tubby_object.GetComponent<TubbyHillsActivity>().SetHuggingAnim();
 		curpartner_tubby_object.GetComponent<TubbyHillsActivity>().SetHuggingAnim();
-		ptrCameraFx4Source.PlayOneShot( new[] { clipVO_hug1, clipVO_hug2, clipVO_hug3 }[numtubby_meets % 3] );
+		ptrCameraAudioSource.PlayOneShot(new[] { clipVO_hug1, clipVO_hug2, clipVO_hug3 }[numtubby_meets % 3]);
 		partnertubby_state = HMTubbyState.GreetingTubby;
 		curcam_timer = 3;
 	}
 	public virtual void MoveTowardsNearObject()
 	{
-		curfollowing_tubby_object.GetComponent<TubbyHillsActivity>().MoveToObject( curcam_lookatobject.transform );
+		curfollowing_tubby_object.GetComponent<TubbyHillsActivity>().MoveToObject(curcam_lookatobject.transform);
 	}
 	public virtual void StartOtherTubbyEntrance()
 	{
-		curpartner_tubby_object = GameObject.Find( new[] { "TinkyWinky", "Dipsy", "LaaLaa", "Po" }[curpartner_tubby] );
+		curpartner_tubby_object = GameObject.Find(names[curpartner_tubby]);
 		var partner = curpartner_tubby_object.GetComponent<TubbyHillsActivity>();
-		partner.SetStartingWP( views[curview_index].starting_wps[curpartner_tubby], 0, true );
-		partner.SetMeetingPlaceWP( curfollowing_tubby_object );
+		partner.SetStartingWP(views[curview_index].starting_wps[curpartner_tubby], 0, true);
+		partner.SetMeetingPlaceWP(curfollowing_tubby_object);
 		partnertubby_state = HMTubbyState.MovingIn;
 		curcam_state = HMCameraState.WaitingForTubbiesToMeet;
 	}
 	public virtual void UpdateCamMainView()
 	{
-		CheckForObjectTouches( true );
+		CheckForObjectTouches(true);
 		UpdateAudioClips();
 		if ((runningtime += Time.deltaTime) > valleytime && curcam_state == HMCameraState.MainView)
 			StartOtherTubbyEntrance();
@@ -634,11 +618,11 @@ public class HillsManager : MonoBehaviour
 		var objs = new[] { newobj0, newobj1, newobj2, newobj3 };
 		RaycastHit hit;
 		foreach (var t in Input.touches)
-			if (t.phase == TouchPhase.Began && Physics.Raycast( curcam.camera.ScreenPointToRay( t.position ), out hit ))
+			if (t.phase == TouchPhase.Began && Physics.Raycast(curcam.camera.ScreenPointToRay(t.position), out hit))
 				for (int i = 0; i < 4; i++)
 					if (hit.transform.gameObject == objs[i])
 					{
-						ProcessObjectTouched( i );
+						ProcessObjectTouched(i);
 						heldobject_obj = lastobject_canmove == 1 ? objs[i] : null;
 						heldobject_position = lastobject_placement_pos.transform;
 						heldobject_mousexpos = t.position.x;
@@ -647,19 +631,16 @@ public class HillsManager : MonoBehaviour
 							(heldobject_minx, heldobject_maxx, heldobject_miny, heldobject_maxy) = (heldobject_maxx, end.position.x, heldobject_maxy, end.position.z);
 						if (move_tubby_towards_object)
 							MoveTowardsNearObject();
-						curcam_timer = 2;
-						curcam_state = move_tubby_towards_object ? HMCameraState.MovingToObjectFocus : HMCameraState.LookingAtObject;
+						curcam_state = HMCameraState.MovingToObjectFocus;
 					}
 	}
 	public virtual void ProcessObjectTouched( int object_index )
 	{
-		lookat_object_index = object_index;
 		curcam_lookatobject = new[] { newobj0, newobj1, newobj2, newobj3 }[object_index];
-		lastobject_audioclip = new[] { obj0_audioclip, obj1_audioclip, obj2_audioclip, obj3_audioclip }[object_index];
 		lastobject_canmove = new[] { obj0_canmove, obj1_canmove, obj2_canmove, obj3_canmove }[object_index];
 		lastobject_placement_pos = new[] { obj0_placement_pos, obj1_placement_pos, obj2_placement_pos, obj3_placement_pos }[object_index];
-		curcam_lookatobject.animation.Play( "Touched" );
-		PlayTouchedObjectSound( object_index );
+		curcam_lookatobject.animation.Play("Touched");
+		PlayTouchedObjectSound(object_index);
 		numtouches++;
 		tap_vo_sound_delay = 0;
 	}

@@ -18,34 +18,34 @@ public class HillsTubbyObject : MonoBehaviour
 	private int last_anim_played;
 	public virtual void Start()
 	{
-		SetupShadow( gameObject );
+		SetupShadow(gameObject);
 		thisParticleEmit = GetComponent<ParticleEmitter>();
 		StartIdleAnim();
 	}
 	public virtual void SetupShadow( GameObject parentobj )
 	{
-		thisShadow = (GameObject)Instantiate( decalShadow, parentobj.transform.position, parentobj.transform.rotation );
+		thisShadow = (GameObject)Instantiate(decalShadow, parentobj.transform.position, parentobj.transform.rotation);
 		thisShadow.transform.parent = parentobj.transform;
-		UpdateShadow( true );
+		UpdateShadow(true);
 	}
 	public virtual void StartIdleAnim()
 	{
-		animation.Play( "Idle" );
+		animation.Play("Idle");
 	}
 	public virtual void Update()
 	{
 		if (!animation.isPlaying)
 			StartIdleAnim();
 		if (thisParticleEmit != null)
-			thisParticleEmit.emit = !animation.IsPlaying( "Idle" );
-		UpdateShadow( false );
+			thisParticleEmit.emit = !animation.IsPlaying("Idle");
+		UpdateShadow(false);
 	}
 	/// <summary>
 	/// The flag lets a caller choose per call, for example right after placement.
 	/// </summary>
 	public virtual void UpdateShadow( bool snap_to_rotation )
 	{
-		thisShadow.transform.position = new Vector3( transform.position.x, 0, transform.position.z );
+		thisShadow.transform.position = new Vector3(transform.position.x, 0, transform.position.z);
 		if (snap_to_rotation)
 			thisShadow.transform.rotation = transform.rotation;
 	}

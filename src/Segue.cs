@@ -38,6 +38,7 @@ public class SegueManager : MonoBehaviour
 	public float returntomainmenu_timer;
 	public float endsegue_timer;
 	private AudioSource ptrCameraAudioSource;
+	static string[] names = { "TinkyWinky", "Dipsy", "LaaLaa", "Po" };
 	public virtual void Awake()
 	{
 		curcam = Camera.main.gameObject;
@@ -56,7 +57,6 @@ public class SegueManager : MonoBehaviour
 	}
 	public virtual void MoveTubbiesToStartingWPs()
 	{
-		var names = new[] { "TinkyWinky", "Dipsy", "LaaLaa", "Po" };
 		for (int i = 0; i < 4; i++)
 			if (curview_index < views.Length && i < views[curview_index].starting_wps.Length)
 				GameObject.Find(names[i]).GetComponent<TubbySegueActivity>().SetStartingWP(views[curview_index].starting_wps[i]);
@@ -95,7 +95,6 @@ public class SegueManager : MonoBehaviour
 				RaycastHit hit;
 				if (curcam_state == CameraState.MainView && Physics.Raycast(curcam.camera.ScreenPointToRay(t.position), out hit))
 				{
-					touchCount++;
 					curcam_lookatobject = hit.transform.gameObject;
 					curcam_lookatobject.GetComponent<TubbySegueActivity>().OnTouched();
 					curcam_state = CameraState.LookingAtTubby;
@@ -141,7 +140,6 @@ public class SegueManager : MonoBehaviour
 	{
 		if ((curcam_timer -= Time.deltaTime) > 0)
 			return;
-		var names = new[] { "TinkyWinky", "Dipsy", "LaaLaa", "Po" };
 		for (int i = 0; i < 4; i++)
 			if (curview_index < meetingpoint_views.Length && i < meetingpoint_views[curview_index].starting_wps.Length)
 				GameObject.Find(names[i]).GetComponent<TubbySegueActivity>().SetMeetingPlaceWP(meetingpoint_views[curview_index].starting_wps[i]);

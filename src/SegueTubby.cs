@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -48,7 +47,6 @@ public class TubbySegueActivity : MonoBehaviour
 		d_player_walkrot_speed = 4;
 		d_player_runrot_speed = 8;
 		cur_idletimer = cur_wavetimer = time_till_next_anim_change = 0f;
-		cur_wavemode = 0;
 		switch_anim_state = false;
 		ptrCameraAudioSource = Camera.main.GetComponent<AudioSource>();
 	}
@@ -82,7 +80,7 @@ public class TubbySegueActivity : MonoBehaviour
 		var c = Camera.main.transform.position;
 		transform.LookAt(new Vector3(c.x, transform.position.y, c.z));
 		var own = name == "Po" ? clipEhOh_Po : name == "Dipsy" ? clipEhOh_Dipsy : name == "LaaLaa" ? clipEhOh_LaaLaa : clipEhOh_TinkyWinky;
-		ptrCameraAudioSource.PlayOneShot(UnityEngine.Random.value < 0.5f ? own : UnityEngine.Random.value < 0.5f ? clipEhOh_01 : clipEhOh_02);
+		ptrCameraAudioSource.PlayOneShot(Random.value < 0.5f ? own : Random.value < 0.5f ? clipEhOh_01 : clipEhOh_02);
 		cur_wavetimer = 2f;
 		cur_aistate = AIState.WavingToPlayer;
 		StartAnimation(AnimState.Waving);
@@ -98,15 +96,11 @@ public class TubbySegueActivity : MonoBehaviour
 			transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(new Vector3(to.x, 0, to.z)), cur_rot_speed * Time.deltaTime);
 			transform.position += transform.forward * cur_move_speed * Time.deltaTime;
 		}
-		switch (cur_aistate)
-		{
-			case AIState.Idling: UpdateIdling(Time.deltaTime); break;
-			case AIState.MovingWPForward: UpdateFollowWP(Time.deltaTime, 1); break;
-			case AIState.MovingWPBackward: UpdateFollowWP(Time.deltaTime, -1); break;
-			case AIState.MovingToNextSet: UpdateMoveToNextSet(Time.deltaTime); break;
-			case AIState.WavingToPlayer: UpdateWavingToPlayer(Time.deltaTime); break;
-			case AIState.AtMeetingWP: UpdateAtMeetingWP(Time.deltaTime); break;
-		}
+		SendMessage("Update" + cur_aistate, Time.deltaTime, SendMessageOptions.DontRequireReceiver);
+		if (cur_aistate == AIState.MovingWPForward || cur_aistate == AIState.MovingWPBackward)
+			UpdateFollowWP(Time.deltaTime, cur_aistate == AIState.MovingWPForward ? 1 : -1);
+		if (cur_aistate == AIState.MovingToNextSet)
+			UpdateMoveToNextSet(Time.deltaTime);
 		UpdateAnimation(Time.deltaTime);
 		UpdateShadow();
 	}
@@ -120,7 +114,7 @@ public class TubbySegueActivity : MonoBehaviour
 		transform.LookAt(new Vector3(c.x, transform.position.y, c.z));
 		if ((float)(cur_wavetimer = (float)cur_wavetimer - deltatime) > 0)
 			return;
-		cur_wavetimer = UnityEngine.Random.Range(1f, 3f);
+		cur_wavetimer = Random.Range(1f, 3f);
 		StartAnimation(dest_animstate == AnimState.Waving ? AnimState.Idle1 : AnimState.Waving);
 	}
 	public virtual void UpdateMovementSpeed(float deltatime)
@@ -141,8 +135,8 @@ public class TubbySegueActivity : MonoBehaviour
 	{
 		if ((float)(time_till_next_anim_change = (float)time_till_next_anim_change - deltatime) < 0)
 		{
-			time_till_next_anim_change = UnityEngine.Random.Range(1f, 3f);
-			StartAnimation(UnityEngine.Random.value < 0.5f ? AnimState.Idle1 : AnimState.Idle2);
+			time_till_next_anim_change = Random.Range(1f, 3f);
+			StartAnimation(Random.value < 0.5f ? AnimState.Idle1 : AnimState.Idle2);
 		}
 		if ((float)(cur_idletimer = (float)cur_idletimer - deltatime) > 0)
 			return;
@@ -165,7 +159,7 @@ public class TubbySegueActivity : MonoBehaviour
 			return;
 		var wp = cur_wp.GetComponent<AutoWayPoint>();
 		var next = followdir > 0 ? wp.next_waypoint : wp.prev_waypoint;
-		if (wp.leave_to_set != null && UnityEngine.Random.value < 0.5f)
+		if (wp.leave_to_set != null && Random.value < 0.5f)
 		{
 			cur_wp = wp.leave_to_set.gameObject;
 			cur_aistate = AIState.MovingToNextSet;
@@ -176,9 +170,9 @@ public class TubbySegueActivity : MonoBehaviour
 			cur_aistate = followdir > 0 ? AIState.MovingWPBackward : AIState.MovingWPForward;
 			StartAnimation(AnimState.Turn);
 		}
-		else if (UnityEngine.Random.value < 0.2f)
+		else if (Random.value < 0.2f)
 		{
-			cur_idletimer = UnityEngine.Random.Range(2f, 4f);
+			cur_idletimer = Random.Range(2f, 4f);
 			cur_aistate = AIState.Idling;
 			StartAnimation(AnimState.Idle1);
 		}

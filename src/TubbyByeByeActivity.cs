@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -53,7 +52,7 @@ public class TubbyByeByeActivity : MonoBehaviour
 	}
 	public virtual void Start()
 	{
-		thisShadow = (GameObject)Instantiate( decalShadow, transform.position, Quaternion.identity );
+		thisShadow = (GameObject)Instantiate(decalShadow, transform.position, Quaternion.identity);
 	}
 	public virtual void StartAnimation( BBAnimState animtype )
 	{
@@ -62,7 +61,7 @@ public class TubbyByeByeActivity : MonoBehaviour
 	}
 	public virtual void PlayNoSound()
 	{
-		ptrCameraAudioSource.PlayOneShot( has_said_no ? clipNaughtyNo : clipNo );
+		ptrCameraAudioSource.PlayOneShot(has_said_no ? clipNaughtyNo : clipNo);
 		has_said_no = true;
 	}
 	/// <summary>
@@ -76,28 +75,27 @@ public class TubbyByeByeActivity : MonoBehaviour
 		if (touch_mode == 0)
 		{
 			cur_aistate = BBAIState.Hiding0;
-			StartAnimation( BBAnimState.Waving );
-			ptrCameraAudioSource.PlayOneShot( clipByeBye );
+			StartAnimation(BBAnimState.Waving);
+			ptrCameraAudioSource.PlayOneShot(clipByeBye);
 		}
 		else if (touch_mode == 1)
 		{
 			cur_aistate = BBAIState.SayNoToHiding;
-			StartAnimation( BBAnimState.No );
+			StartAnimation(BBAnimState.No);
 			PlayNoSound();
 		}
 		else
 		{
 			cur_aistate = BBAIState.Boo;
-			StartAnimation( BBAnimState.JumpUp );
-			thisShadow.active = play_ehoh_sound = play_boo_sound = true;
-			ehoh_sound_delay = 0.3f;
-			hiding_timer = boo_sound_delay = 3;
+			StartAnimation(BBAnimState.JumpUp);
+			thisShadow.active = true;
+			boo_sound_delay = 3;
 		}
 	}
 	public virtual void Update()
 	{
-		SendMessage( "Update" + (cur_aistate == BBAIState.Noticing ? BBAIState.Idling : cur_aistate), Time.deltaTime, SendMessageOptions.DontRequireReceiver );
-		UpdateAnimation( Time.deltaTime );
+		SendMessage("Update" + (cur_aistate == BBAIState.Noticing ? BBAIState.Idling : cur_aistate), Time.deltaTime, SendMessageOptions.DontRequireReceiver);
+		UpdateAnimation(Time.deltaTime);
 		UpdateShadow();
 	}
 	public virtual void UpdateAnimation( float deltatime )
@@ -107,14 +105,14 @@ public class TubbyByeByeActivity : MonoBehaviour
 		switch_anim_state = false;
 		cur_animstate = dest_animstate;
 		if (cur_animstate != BBAnimState.Empty)
-			animation.CrossFade( cur_animstate.ToString() );
+			animation.CrossFade(cur_animstate.ToString());
 	}
 	public virtual void UpdateIdling( float deltatime )
 	{
 		if ((float)(time_till_next_anim_change = (float)time_till_next_anim_change - deltatime) > 0)
 			return;
-		time_till_next_anim_change = UnityEngine.Random.Range( 2f, 4f );
-		StartAnimation( cur_aistate == BBAIState.Noticing ? BBAnimState.NoticeMe : UnityEngine.Random.value < 0.5f ? BBAnimState.Idle1 : BBAnimState.Idle2 );
+		time_till_next_anim_change = Random.Range(2f, 4f);
+		StartAnimation(cur_aistate == BBAIState.Noticing ? BBAnimState.NoticeMe : Random.value < 0.5f ? BBAnimState.Idle1 : BBAnimState.Idle2);
 	}
 	public virtual void StartIdleAnim()
 	{
@@ -128,17 +126,12 @@ public class TubbyByeByeActivity : MonoBehaviour
 	}
 	public virtual void UpdateBoo( float deltatime )
 	{
-		if (play_ehoh_sound && (ehoh_sound_delay -= deltatime) < 0)
-		{
-			play_ehoh_sound = false;
-			ptrCameraAudioSource.PlayOneShot( UnityEngine.Random.value < 0.5f ? clipEhOh_01 : clipEhOh_02 );
-		}
 		if ((boo_sound_delay -= deltatime) > 0)
 			return;
-		ptrCameraAudioSource.PlayOneShot( clipNoooo );
+		ptrCameraAudioSource.PlayOneShot(clipNoooo);
 		hiding_timer = 1;
 		cur_aistate = BBAIState.Hiding1;
-		StartAnimation( BBAnimState.Turn );
+		StartAnimation(BBAnimState.Turn);
 	}
 	public virtual void UpdateHiding0( float deltatime )
 	{
@@ -146,7 +139,7 @@ public class TubbyByeByeActivity : MonoBehaviour
 			return;
 		hiding_timer = 1;
 		cur_aistate = BBAIState.Hiding1;
-		StartAnimation( BBAnimState.Turn );
+		StartAnimation(BBAnimState.Turn);
 	}
 	public virtual void UpdateHiding1( float deltatime )
 	{
@@ -154,14 +147,14 @@ public class TubbyByeByeActivity : MonoBehaviour
 			return;
 		hiding_timer = 1;
 		cur_aistate = BBAIState.Hiding2;
-		StartAnimation( BBAnimState.Hide );
+		StartAnimation(BBAnimState.Hide);
 	}
 	public virtual void UpdateHiding2( float deltatime )
 	{
 		if ((hiding_timer -= deltatime) > 0)
 			return;
 		cur_aistate = BBAIState.Hiding3;
-		StartAnimation( BBAnimState.Empty );
+		StartAnimation(BBAnimState.Empty);
 	}
 	public virtual void UpdateHiding3( float deltatime )
 	{
@@ -174,7 +167,7 @@ public class TubbyByeByeActivity : MonoBehaviour
 	}
 	public virtual void UpdateShadow()
 	{
-		thisShadow.transform.position = new Vector3( transform.position.x, 0, transform.position.z );
+		thisShadow.transform.position = new Vector3(transform.position.x, 0, transform.position.z);
 	}
 	public virtual void Main()
 	{

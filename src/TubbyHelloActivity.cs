@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -64,7 +63,7 @@ public class TubbyHelloActivity : MonoBehaviour
 	}
 	public virtual void PlayLaughSound()
 	{
-		ptrCameraAudioSource.PlayOneShot(UnityEngine.Random.value < 0.5f ? clipLaugh_01 : clipLaugh_02);
+		ptrCameraAudioSource.PlayOneShot(Random.value < 0.5f ? clipLaugh_01 : clipLaugh_02);
 	}
 	public virtual void StartPeeking()
 	{
@@ -81,9 +80,6 @@ public class TubbyHelloActivity : MonoBehaviour
 		cur_aistate = HELLOAIState.JumpingOut;
 		StartAnimation(HELLOAnimState.JumpOut);
 		jumpout_timer = animation["JumpOut"].length;
-		play_delayed_sound = true;
-		delayed_sound_clip = UnityEngine.Random.value < 0.5f ? clipEhOh_01 : clipEhOh_02;
-		delayed_sound_time = jumpout_timer / 2;
 	}
 	public virtual void OnTouched()
 	{

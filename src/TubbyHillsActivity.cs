@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -77,7 +76,6 @@ public class TubbyHillsActivity : MonoBehaviour
 	}
 	public virtual void DeactivateSounds()
 	{
-		play_delayed_sound = false;
 	}
 	public virtual void SetStartingWP( GameObject starting_wp, int tubbymode, bool snaptubby_rotation )
 	{
@@ -94,68 +92,61 @@ public class TubbyHillsActivity : MonoBehaviour
 	public virtual void SetAgainAgainWP( GameObject starting_wp, int tubbymode, bool again_intro )
 	{
 		if (again_intro)
-			SetStartingWP( starting_wp, tubbymode, true );
+			SetStartingWP(starting_wp, tubbymode, true);
 		else
 		{
 			cur_wp = starting_wp;
-			ptrCameraAudioSource.PlayOneShot( clipRunAway );
+			ptrCameraAudioSource.PlayOneShot(clipRunAway);
 		}
 		anim_countdown_timer = 1;
 		cur_aistate = again_intro ? HMAIState.AgainIntro : HMAIState.AgainOutro;
-		StartAnimation( again_intro ? HMAnimState.AgainIntro : HMAnimState.AgainOutro );
+		StartAnimation(again_intro ? HMAnimState.AgainIntro : HMAnimState.AgainOutro);
 	}
 	public virtual void PlayIdleAnim()
 	{
 		cur_aistate = HMAIState.Idling;
-		cur_idletimer = UnityEngine.Random.Range( 2f, 4f );
+		cur_idletimer = Random.Range(2f, 4f);
 		time_till_next_anim_change = 0f;
 	}
 	public virtual void MoveToObject( Transform movetotubby_object )
 	{
 		tubby_object = movetotubby_object;
 		cur_aistate = HMAIState.MovingToObject;
-		StartAnimation( HMAnimState.Walking );
+		StartAnimation(HMAnimState.Walking);
 	}
 	public virtual void PlaySoundEhOh()
 	{
-		ptrCameraAudioSource.PlayOneShot( UnityEngine.Random.value < 0.5f ? clipEhOh_01 : clipEhOh_02 );
 	}
 	/// <summary>
 	/// The delay parameters on these methods are int, so fractional delays cannot be passed.
 	/// </summary>
 	public virtual void PlaySoundEhOhDelayed( int sounddelay )
 	{
-		PlayHelloSound( -1, sounddelay );
-		sound_delay_clip = UnityEngine.Random.value < 0.5f ? clipEhOh_01 : clipEhOh_02;
 	}
 	public virtual void PlaySoundAgainDelayed( int sounddelay )
 	{
-		PlayHelloSound( -1, sounddelay );
+		PlayHelloSound(-1, sounddelay);
 		sound_delay_clip = clipAgain_Again;
 	}
 	public virtual void PlaySoundLaughDelayed( int sounddelay )
 	{
-		PlayHelloSound( -1, sounddelay );
-		sound_delay_clip = UnityEngine.Random.value < 0.5f ? clipLaugh_01 : clipLaugh_02;
 	}
 	public virtual void PlaySoundNextValley( int sounddelay )
 	{
-		PlayHelloSound( -1, sounddelay );
-		sound_delay_clip = clipNext_Valley;
 	}
 	public virtual void PlaySoundFavourite( int sounddelay )
 	{
-		PlayHelloSound( -1, sounddelay );
+		PlayHelloSound(-1, sounddelay);
 		sound_delay_clip = clipFavourite_object;
 	}
 	public virtual void PlaySoundFavourite2( int sounddelay )
 	{
-		PlayHelloSound( -1, sounddelay );
+		PlayHelloSound(-1, sounddelay);
 		sound_delay_clip = clipFavourite2_object;
 	}
 	public virtual void PlaySoundFavourite3( int sounddelay )
 	{
-		PlayHelloSound( -1, sounddelay );
+		PlayHelloSound(-1, sounddelay);
 		sound_delay_clip = clipFavourite3_object;
 	}
 	/// <summary>
@@ -170,55 +161,54 @@ public class TubbyHillsActivity : MonoBehaviour
 	}
 	public virtual void PlaySoundOoooh()
 	{
-		ptrCameraAudioSource.PlayOneShot( UnityEngine.Random.value < 0.5f ? clipOoooh : clipWhatsThat );
 	}
 	public virtual void SetLookAtLeftAnim( bool special_object, int special_object_type )
 	{
 		SetLookAtAnim();
 		cur_aistate = HMAIState.LookAtLeft;
-		StartAnimation( special_object ? HMAnimState.SpecialAnim1 : HMAnimState.LookAtLeft );
+		StartAnimation(special_object ? HMAnimState.SpecialAnim1 : HMAnimState.LookAtLeft);
 		if (special_object)
-			new Action<int>[] { PlaySoundFavourite, PlaySoundFavourite2, PlaySoundFavourite3 }[special_object_type]( 1 );
+			new System.Action<int>[] { PlaySoundFavourite, PlaySoundFavourite2, PlaySoundFavourite3 }[special_object_type](1);
 	}
 	public virtual void SetWavingAnim()
 	{
 		cur_wavetimer = 2f;
 		cur_aistate = HMAIState.WavingToPlayer;
-		StartAnimation( HMAnimState.Waving );
+		StartAnimation(HMAnimState.Waving);
 	}
 	public virtual void SetHuggingAnim()
 	{
 		cur_hugtimer = 3f;
 		cur_aistate = HMAIState.Hugging;
-		StartAnimation( HMAnimState.Hugging );
+		StartAnimation(HMAnimState.Hugging);
 	}
 	public virtual void SetLookAtRightAnim( bool special_object, int special_object_type )
 	{
-		SetLookAtLeftAnim( special_object, special_object_type );
+		SetLookAtLeftAnim(special_object, special_object_type);
 		cur_aistate = HMAIState.LookAtRight;
-		StartAnimation( special_object ? HMAnimState.SpecialAnim2 : HMAnimState.LookAtRight );
+		StartAnimation(special_object ? HMAnimState.SpecialAnim2 : HMAnimState.LookAtRight);
 	}
 	public virtual void SetLookAtAnim()
 	{
 		anim_countdown_timer = 3;
 		cur_aistate = HMAIState.LookAt;
-		StartAnimation( HMAnimState.LookAt1 + UnityEngine.Random.Range( 0, 3 ) );
+		StartAnimation(HMAnimState.LookAt1 + Random.Range(0, 3));
 	}
 	public virtual void SwitchToWPFollow()
 	{
 		cur_aistate = HMAIState.MovingWPForward;
-		StartAnimation( HMAnimState.Walking );
+		StartAnimation(HMAnimState.Walking);
 	}
 	public virtual void SetMeetingPlaceWP( GameObject meeting_wp )
 	{
 		cur_wp = meeting_wp;
 		cur_wavemode = 0;
 		cur_aistate = HMAIState.AtMeetingWP;
-		StartAnimation( HMAnimState.Running );
+		StartAnimation(HMAnimState.Running);
 	}
 	public virtual void Start()
 	{
-		thisShadow = (GameObject)Instantiate( decalShadow, transform.position, Quaternion.identity );
+		thisShadow = (GameObject)Instantiate(decalShadow, transform.position, Quaternion.identity);
 	}
 	public virtual void StartAnimation( HMAnimState animtype )
 	{
@@ -230,53 +220,53 @@ public class TubbyHillsActivity : MonoBehaviour
 	public virtual void OnTouched()
 	{
 		var c = Camera.main.transform.position;
-		transform.LookAt( new Vector3( c.x, transform.position.y, c.z ) );
+		transform.LookAt(new Vector3(c.x, transform.position.y, c.z));
 		SetWavingAnim();
 	}
 	public virtual void Update()
 	{
 		if (cur_wp == null)
 			return;
-		UpdateMovementSpeed( Time.deltaTime );
+		UpdateMovementSpeed(Time.deltaTime);
 		if (dest_move_speed > 0)
 		{
 			var to = (cur_aistate == HMAIState.MovingToObject ? tubby_object.position : cur_wp.transform.position) - transform.position;
-			transform.rotation = Quaternion.Slerp( transform.rotation, Quaternion.LookRotation( new Vector3( to.x, 0, to.z ) ), cur_rot_speed * Time.deltaTime );
+			transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(new Vector3(to.x, 0, to.z)), cur_rot_speed * Time.deltaTime);
 			transform.position += transform.forward * cur_move_speed * Time.deltaTime;
 		}
-		SendMessage( "Update" + cur_aistate, Time.deltaTime, SendMessageOptions.DontRequireReceiver );
+		SendMessage("Update" + cur_aistate, Time.deltaTime, SendMessageOptions.DontRequireReceiver);
 		if (cur_aistate == HMAIState.MovingWPForward || cur_aistate == HMAIState.MovingWPBackward)
-			UpdateFollowWP( Time.deltaTime, cur_aistate == HMAIState.MovingWPForward ? 1 : -1 );
+			UpdateFollowWP(Time.deltaTime, cur_aistate == HMAIState.MovingWPForward ? 1 : -1);
 		if (cur_aistate == HMAIState.MovingToNextSet || cur_aistate == HMAIState.MovingToObject)
-			UpdateMoveToNextSet( Time.deltaTime );
-		UpdateAnimation( Time.deltaTime );
+			UpdateMoveToNextSet(Time.deltaTime);
+		UpdateAnimation(Time.deltaTime);
 		UpdateShadow();
 		if (play_delayed_sound && (sound_delay -= Time.deltaTime) < 0)
 		{
 			play_delayed_sound = false;
-			ptrCameraAudioSource.PlayOneShot( sound_delay_clip );
+			ptrCameraAudioSource.PlayOneShot(sound_delay_clip);
 		}
 	}
 	public virtual void UpdateAtMeetingWP( float deltatime )
 	{
-		if ((int)cur_wavemode == 0 && Vector3.Distance( transform.position, cur_wp.transform.position ) < 0.5f)
+		if ((int)cur_wavemode == 0 && Vector3.Distance(transform.position, cur_wp.transform.position) < 0.5f)
 			cur_wavemode = 1;
 		if ((int)cur_wavemode == 0)
 			return;
 		var c = Camera.main.transform.position;
-		transform.LookAt( new Vector3( c.x, transform.position.y, c.z ) );
+		transform.LookAt(new Vector3(c.x, transform.position.y, c.z));
 		if ((float)(cur_wavetimer = (float)cur_wavetimer - deltatime) > 0)
 			return;
-		cur_wavetimer = UnityEngine.Random.Range( 1f, 3f );
-		StartAnimation( dest_animstate == HMAnimState.Waving ? HMAnimState.Idle1 : HMAnimState.Waving );
+		cur_wavetimer = Random.Range(1f, 3f);
+		StartAnimation(dest_animstate == HMAnimState.Waving ? HMAnimState.Idle1 : HMAnimState.Waving);
 	}
 	public virtual void UpdateLookAtRight( float deltatime )
 	{
-		UpdateLookAt( deltatime );
+		UpdateLookAt(deltatime);
 	}
 	public virtual void UpdateLookAtLeft( float deltatime )
 	{
-		UpdateLookAt( deltatime );
+		UpdateLookAt(deltatime);
 	}
 	public virtual void UpdateAgainIntro( float deltatime )
 	{
@@ -286,8 +276,8 @@ public class TubbyHillsActivity : MonoBehaviour
 	public virtual void UpdateAgainOutro( float deltatime )
 	{
 		if ((anim_countdown_timer -= deltatime) < 0 && dest_move_speed == 0)
-			StartAnimation( HMAnimState.Running );
-		if (Vector3.Distance( transform.position, cur_wp.transform.position ) < 0.5f)
+			StartAnimation(HMAnimState.Running);
+		if (Vector3.Distance(transform.position, cur_wp.transform.position) < 0.5f)
 			PlayIdleAnim();
 	}
 	public virtual void UpdateLookAt( float deltatime )
@@ -297,8 +287,8 @@ public class TubbyHillsActivity : MonoBehaviour
 	}
 	public virtual void UpdateMovementSpeed( float deltatime )
 	{
-		cur_move_speed = Mathf.Lerp( cur_move_speed, dest_move_speed, 5 * deltatime );
-		cur_rot_speed = Mathf.Lerp( cur_rot_speed, dest_rot_speed, 5 * deltatime );
+		cur_move_speed = Mathf.Lerp(cur_move_speed, dest_move_speed, 5 * deltatime);
+		cur_rot_speed = Mathf.Lerp(cur_rot_speed, dest_rot_speed, 5 * deltatime);
 	}
 	public virtual void UpdateAnimation( float deltatime )
 	{
@@ -307,14 +297,14 @@ public class TubbyHillsActivity : MonoBehaviour
 		switch_anim_state = false;
 		cur_animstate = dest_animstate;
 		if (cur_animstate != HMAnimState.Empty)
-			animation.CrossFade( cur_animstate.ToString() );
+			animation.CrossFade(cur_animstate.ToString());
 	}
 	public virtual void UpdateIdling( float deltatime )
 	{
 		if ((float)(time_till_next_anim_change = (float)time_till_next_anim_change - deltatime) < 0)
 		{
-			time_till_next_anim_change = UnityEngine.Random.Range( 1f, 3f );
-			StartAnimation( HMAnimState.Idle1 + UnityEngine.Random.Range( 0, 5 ) );
+			time_till_next_anim_change = Random.Range(1f, 3f);
+			StartAnimation(HMAnimState.Idle1 + Random.Range(0, 5));
 		}
 		if ((float)(cur_idletimer = (float)cur_idletimer - deltatime) < 0 && (int)cur_wpmode == 1)
 			SwitchToWPFollow();
@@ -338,38 +328,38 @@ public class TubbyHillsActivity : MonoBehaviour
 	/// </summary>
 	public virtual void UpdateFollowWP( float deltatime, int followmode )
 	{
-		if (Vector3.Distance( transform.position, cur_wp.transform.position ) > 0.5f)
+		if (Vector3.Distance(transform.position, cur_wp.transform.position) > 0.5f)
 			return;
 		var wp = cur_wp.GetComponent<AutoWayPoint>();
 		var next = followmode > 0 ? wp.next_waypoint : wp.prev_waypoint;
-		if (wp.leave_to_set != null && UnityEngine.Random.value < 0.5f)
+		if (wp.leave_to_set != null && Random.value < 0.5f)
 		{
 			cur_wp = wp.leave_to_set.gameObject;
 			cur_aistate = HMAIState.MovingToNextSet;
-			StartAnimation( HMAnimState.Running );
+			StartAnimation(HMAnimState.Running);
 		}
 		else if (next == null)
 		{
 			cur_aistate = followmode > 0 ? HMAIState.MovingWPBackward : HMAIState.MovingWPForward;
-			StartAnimation( HMAnimState.Turn );
+			StartAnimation(HMAnimState.Turn);
 		}
-		else if (UnityEngine.Random.value < 0.2f)
+		else if (Random.value < 0.2f)
 			PlayIdleAnim();
 		else
 		{
 			cur_wp = next.gameObject;
-			StartAnimation( HMAnimState.Walking );
+			StartAnimation(HMAnimState.Walking);
 		}
 	}
 	public virtual void UpdateMoveToNextSet( float deltatime )
 	{
 		var target = cur_aistate == HMAIState.MovingToObject ? tubby_object.position : cur_wp.transform.position;
-		if (Vector3.Distance( transform.position, target ) > (cur_aistate == HMAIState.MovingToObject ? 1.5f : 0.5f))
+		if (Vector3.Distance(transform.position, target) > (cur_aistate == HMAIState.MovingToObject ? 1.5f : 0.5f))
 			return;
 		if (cur_aistate == HMAIState.MovingToObject)
 		{
 			cur_aistate = HMAIState.IdlingAtObject;
-			StartAnimation( HMAnimState.Idle1 );
+			StartAnimation(HMAnimState.Idle1);
 		}
 		else
 			SwitchToWPFollow();
@@ -377,7 +367,7 @@ public class TubbyHillsActivity : MonoBehaviour
 	public virtual void UpdateShadow()
 	{
 		var p = shadowHelper != null ? shadowHelper.position : transform.position;
-		thisShadow.transform.position = new Vector3( p.x, 0, p.z );
+		thisShadow.transform.position = new Vector3(p.x, 0, p.z);
 	}
 	public virtual void Main()
 	{

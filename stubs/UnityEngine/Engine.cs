@@ -1,9 +1,11 @@
 // Stand-in for the Unity engine, not the engine: only the members that src/ and the example call. It runs a
-// frame loop, a pinhole camera and rays against sphere colliders, and logs what a player would see and hear.
+// frame loop, a pinhole camera, rotations without roll, rays against sphere colliders, and a log of what a
+// player would see and hear.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using M = System.MathF;
 
 namespace UnityEngine;
@@ -30,11 +32,11 @@ public static class Engine
 		drawn = "";
 		foreach (var b in Live(b => b.enabled))
 		{
-			(GUI.color, GUI.angle) = (b is GUITexture t ? t.color : Color.white, 0);
+			(GUI.color, GUI.angle) = (b is GUITexture t ? t.color : new(1, 1, 1, 1), 0);
 			if (b is GUITexture g) GUI.DrawTexture(new(), g.texture);
 			Call(b, "OnGUI");
 		}
-		var names = string.Join(" ", drawn.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(d => d.Split('@')[0]));
+		var names = Regex.Replace(drawn, "@[^ ]*", "").Trim();
 		if (names != lastDrawn) Log("draw " + names);
 		lastDrawn = names;
 		afterFrame?.Invoke();
@@ -57,10 +59,8 @@ public class Object
 	}
 	public static void Destroy(Object obj)
 	{
-		var t = ((GameObject)obj).transform;
-		t.parent = null;
-		foreach (var c in t.children.ToArray()) Destroy(c.gameObject);
-		Engine.objects.Remove(t.gameObject);
+		foreach (var c in ((GameObject)obj).transform.children) Destroy(c.gameObject);
+		Engine.objects.Remove((GameObject)obj);
 	}
 	public static Object[] FindObjectsOfType(Type type) => Engine.objects.Where(o => o.active).SelectMany(o => o.components).Where(type.IsInstanceOfType).ToArray();
 }
@@ -93,7 +93,6 @@ public class GameObject : Object
 		var g = new GameObject(parent != null ? name : name + "(Clone)") { active = active };
 		g.components.Clear();
 		foreach (var c in components) g.Attach((Component)c.MemberwiseClone());
-		g.transform.children = new();
 		g.transform.parent = parent;
 		foreach (var c in transform.children) c.gameObject.Clone(g.transform);
 		return g;
@@ -126,9 +125,9 @@ public class MonoBehaviour : Behaviour
 public class Transform : Component, IEnumerable
 {
 	Vector3 at;
-	Transform up;
-	internal List<Transform> children = new();
+	public Transform parent;
 	public Quaternion rotation;
+	internal Transform[] children => Engine.objects.Select(o => o.transform).Where(t => t.parent == this).ToArray();
 	public Vector3 position
 	{
 		get => at;
@@ -136,15 +135,6 @@ public class Transform : Component, IEnumerable
 		{
 			foreach (var c in children) c.position += value - at;
 			at = value;
-		}
-	}
-	public Transform parent
-	{
-		get => up;
-		set
-		{
-			up?.children.Remove(this);
-			(up = value)?.children.Add(this);
 		}
 	}
 	public Vector3 forward => rotation * Vector3.forward;
@@ -165,7 +155,6 @@ public struct Vector3
 	public float x, y, z;
 	public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
 	public static Vector3 forward => new(0, 0, 1);
-	public static Vector3 up => new(0, 1, 0);
 	public static Vector3 right => new(1, 0, 0);
 	public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
 	public static float Distance(Vector3 a, Vector3 b) => M.Sqrt(Dot(a - b, a - b));
@@ -176,7 +165,6 @@ public struct Vector3
 	public override string ToString() => $"({x:0.0}, {y:0.0}, {z:0.0})";
 }
 
-/// <summary>A rotation kept as pitch and yaw, without roll.</summary>
 public struct Quaternion
 {
 	float pitch, yaw;
@@ -253,25 +241,17 @@ public class Camera : Behaviour
 	{
 		var (q, d) = (transform.rotation, position - transform.position);
 		float z = Vector3.Dot(d, q * Vector3.forward);
-		return new(Screen.width / 2f + Vector3.Dot(d, q * Vector3.right) * Focal / z, Screen.height / 2f + Vector3.Dot(d, q * Vector3.up) * Focal / z, z);
+		return new(Screen.width / 2f + Vector3.Dot(d, q * Vector3.right) * Focal / z, Screen.height / 2f + Vector3.Dot(d, q * new Vector3(0, 1, 0)) * Focal / z, z);
 	}
 }
 
-/// <summary>A blank clip: a second of silence.</summary>
 public class AudioClip : Object
 {
-	public float length = 1;
 }
 
 public class AudioSource : Behaviour
 {
-	float end;
-	public bool isPlaying => Time.time < end;
-	public void PlayOneShot(AudioClip clip)
-	{
-		Engine.Log("sound " + clip.name);
-		end = M.Max(end, Time.time + clip.length);
-	}
+	public void PlayOneShot(AudioClip clip) => Engine.Log("sound " + clip.name);
 }
 
 public class AnimationState
@@ -284,7 +264,6 @@ public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
 public enum WrapMode { Once = 1, Loop = 2 }
 
-/// <summary>Plays blank clips of a second each, by name, and logs each change of clip.</summary>
 public class Animation : Behaviour
 {
 	public string playing;
@@ -332,7 +311,6 @@ public struct Color
 {
 	public float r, g, b, a;
 	public Color(float r, float g, float b, float a) => (this.r, this.g, this.b, this.a) = (r, g, b, a);
-	public static Color white => new(1, 1, 1, 1);
 	public static Color red => new(1, 0, 0, 1);
 	public static Color green => new(0, 1, 0, 1);
 	public static Color blue => new(0, 0, 1, 1);
