@@ -22,7 +22,7 @@ public class Play
 		foreach (var part in expected.Split('~'))
 		{
 			var found = new Regex(part).Match(log, at);
-			Assert.True(found.Success, $"{part} not after {at} in\n{log}");
+			Assert.True(found.Success, $"{part} in\n{log}");
 			at = found.Index + found.Length;
 		}
 	}
