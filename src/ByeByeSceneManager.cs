@@ -3,8 +3,7 @@ using UnityEngine;
 using UnityScript.Lang;
 
 /// <summary>
-/// The class is named ByeByeSceneManager while the file is ByeByeScene.cs. Scripts are attached by
-/// class, so a rename must cover every scene reference.
+/// Scripts are attached by class, so a rename must cover every scene reference.
 /// </summary>
 [System.Serializable]
 public class ByeByeSceneManager : MonoBehaviour
