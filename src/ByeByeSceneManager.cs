@@ -225,10 +225,7 @@ public class ByeByeSceneManager : MonoBehaviour
 		if ((tubby_auto_hide_delay -= Time.deltaTime) < 0)
 			HideTubby(names[tubby_byebye_sound_index]);
 	}
-	/// <summary>
-	/// The parameter uses the String alias, the same System.String as string.
-	/// </summary>
-	public virtual void HideTubby( String hide_name )
+	public virtual void HideTubby( string hide_name )
 	{
 		var tubby = GameObject.Find(hide_name).GetComponent<TubbyByeByeActivity>();
 		if (hide_name != names[tubby_byebye_sound_index])
