@@ -190,9 +190,9 @@ public class HelloSceneManager : MonoBehaviour
 			if (t.phase == TouchPhase.Began && Physics.Raycast(curcam.camera.ScreenPointToRay(t.position), out hit))
 				TouchTubby(hit.transform.name);
 	}
-	public virtual void TouchTubby(string hide_name)
+	public virtual void TouchTubby(string touch_name)
 	{
-		GameObject.Find(hide_name).GetComponent<TubbyHelloActivity>().OnTouched();
+		GameObject.Find(touch_name).GetComponent<TubbyHelloActivity>().OnTouched();
 		touchCount++;
 		curcam_timer = 20;
 	}
