@@ -84,7 +84,7 @@ public static class Program
 		(done, Engine.nextLevel, state) = (index <= 0, -1, null);
 		if (done) return;
 		Engine.objects.Clear();
-		(Application.loadedLevel, Application.levelCount) = (index, 5);
+		(Application.loadedLevel, Application.levelCount) = (index, levels.Length);
 		var cam = Obj("Camera", 0, 2, -10);
 		cam.AddComponent<Camera>();
 		for (int i = 0; i < 8; i++) cam.AddComponent<AudioSource>();

@@ -82,7 +82,7 @@ public class ByeByeSceneManager : MonoBehaviour
 	}
 	public virtual void MoveTubbiesToStartingWPs()
 	{
-		for (int i = 0; i < 4 && i < starting_wps.Length; i++)
+		for (int i = 0; i < names.Length && i < starting_wps.Length; i++)
 			GameObject.Find(names[i]).GetComponent<TubbyByeByeActivity>().SetStartingWP(starting_wps[i]);
 	}
 	public virtual void checkOrientation()
@@ -220,7 +220,7 @@ public class ByeByeSceneManager : MonoBehaviour
 		if (play_tubby_byebye_sound && (tubby_byebye_sound_delay -= Time.deltaTime) < 0)
 		{
 			play_tubby_byebye_sound = false;
-			ptrCameraAudioSource.PlayOneShot(new[] { clipByeByeTinkyWinky, clipByeByeDipsy, clipByeByeLaaLaa, clipByeByePo, clipByeByeTinkyWinky2, clipByeByeDipsy2, clipByeByeLaaLaa2, clipByeByePo2, clipByeByeTinkyWinky3, clipByeByeDipsy3, clipByeByeLaaLaa3, clipByeByePo3 }[tubby_byebye_soundvariation_index * 4 + tubby_byebye_sound_index]);
+			ptrCameraAudioSource.PlayOneShot(new[] { clipByeByeTinkyWinky, clipByeByeDipsy, clipByeByeLaaLaa, clipByeByePo, clipByeByeTinkyWinky2, clipByeByeDipsy2, clipByeByeLaaLaa2, clipByeByePo2, clipByeByeTinkyWinky3, clipByeByeDipsy3, clipByeByeLaaLaa3, clipByeByePo3 }[tubby_byebye_soundvariation_index * names.Length + tubby_byebye_sound_index]);
 		}
 		if ((tubby_auto_hide_delay -= Time.deltaTime) < 0)
 			HideTubby(names[tubby_byebye_sound_index]);
@@ -235,7 +235,7 @@ public class ByeByeSceneManager : MonoBehaviour
 		}
 		tubby.OnTouched(0);
 		tubbies_hidden = (int)tubbies_hidden + 1;
-		if ((int)tubbies_hidden < 4)
+		if ((int)tubbies_hidden < names.Length)
 			TriggerCorrectTubby();
 		else
 		{

@@ -152,7 +152,7 @@ public class HelloSceneManager : MonoBehaviour
 			return;
 		jumpingout_timer = 2;
 		played_tubby_sound = false;
-		if (jumpingout_tubby_index < tubbylist.Length && jumpingout_tubby_index < 4)
+		if (jumpingout_tubby_index < tubbylist.Length && jumpingout_tubby_index < counts.Length)
 		{
 			tubbylist[jumpingout_tubby_index].GetComponent<TubbyHelloActivity>().SetJumpOut();
 			ptrCameraAudioSource.PlayOneShot(counts[jumpingout_tubby_index++]);

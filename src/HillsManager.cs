@@ -235,7 +235,7 @@ public class HillsManager : MonoBehaviour
 		for (int i = 2; i < tubbyobjects.Length; i++)
 			if (i != 7 && i != 9)
 				tobj_indices.Add(i);
-		curpartner_tubby = (curfollowing_tubby + 1) % 4;
+		curpartner_tubby = (curfollowing_tubby + 1) % names.Length;
 		valleytime = 20;
 		curcam_timer = skip_intro ? 0 : 5;
 		curcam_state = skip_intro ? HMCameraState.FadeToMainView : HMCameraState.IntroView;
@@ -251,7 +251,7 @@ public class HillsManager : MonoBehaviour
 	/// </summary>
 	public virtual void MoveTubbiesToIntroWaypoints( bool snaptubby_rotation )
 	{
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < names.Length; i++)
 		{
 			var tubby = GameObject.Find(names[i]).GetComponent<TubbyHillsActivity>();
 			tubby.SetStartingWP(meetingpoint_views[0].starting_wps[i], 0, snaptubby_rotation);
@@ -260,7 +260,7 @@ public class HillsManager : MonoBehaviour
 	}
 	public virtual void MoveTubbiesToAgainAgainWaypoints( bool again_intro )
 	{
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < names.Length; i++)
 			GameObject.Find(names[i]).GetComponent<TubbyHillsActivity>().SetAgainAgainWP((again_intro ? meetingpoint_views : views)[views.Length - 1].starting_wps[i], 0, again_intro);
 	}
 	public virtual void checkOrientation()
@@ -437,7 +437,7 @@ public class HillsManager : MonoBehaviour
 			return;
 		DestroyOldObjects();
 		curfollowing_tubby = curpartner_tubby;
-		curpartner_tubby = (curpartner_tubby + 1) % 4;
+		curpartner_tubby = (curpartner_tubby + 1) % names.Length;
 		numtubby_meets++;
 		curcam_state = ++glob_valley_index < views.Length ? HMCameraState.FadeToMainView : HMCameraState.AgainView;
 		if (curcam_state == HMCameraState.FadeToMainView)
@@ -525,7 +525,7 @@ public class HillsManager : MonoBehaviour
 	{
 		if ((curcam_timer -= Time.deltaTime) > 0)
 			return;
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < names.Length; i++)
 			if (i != curfollowing_tubby)
 				GameObject.Find(names[i]).GetComponent<TubbyHillsActivity>().SetAgainAgainWP(views[0].starting_wps[i], 0, false);
 		curcam_timer = 3;
@@ -558,7 +558,7 @@ public class HillsManager : MonoBehaviour
 		var places = new GameObject[4];
 		var audio = new AudioClip[4];
 		var canmove = new int[4];
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < valleys.Length; i++)
 			valleys[i].active = i == glob_valley_index;
 		int n = 0;
 		foreach (Transform place in valleys[glob_valley_index].transform)
@@ -619,7 +619,7 @@ public class HillsManager : MonoBehaviour
 		RaycastHit hit;
 		foreach (var t in Input.touches)
 			if (t.phase == TouchPhase.Began && Physics.Raycast(curcam.camera.ScreenPointToRay(t.position), out hit))
-				for (int i = 0; i < 4; i++)
+				for (int i = 0; i < objs.Length; i++)
 					if (hit.transform.gameObject == objs[i])
 					{
 						ProcessObjectTouched(i);

@@ -57,7 +57,7 @@ public class SegueManager : MonoBehaviour
 	}
 	public virtual void MoveTubbiesToStartingWPs()
 	{
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < names.Length; i++)
 			if (curview_index < views.Length && i < views[curview_index].starting_wps.Length)
 				GameObject.Find(names[i]).GetComponent<TubbySegueActivity>().SetStartingWP(views[curview_index].starting_wps[i]);
 	}
@@ -140,7 +140,7 @@ public class SegueManager : MonoBehaviour
 	{
 		if ((curcam_timer -= Time.deltaTime) > 0)
 			return;
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < names.Length; i++)
 			if (curview_index < meetingpoint_views.Length && i < meetingpoint_views[curview_index].starting_wps.Length)
 				GameObject.Find(names[i]).GetComponent<TubbySegueActivity>().SetMeetingPlaceWP(meetingpoint_views[curview_index].starting_wps[i]);
 		curcam_timer = 4;
