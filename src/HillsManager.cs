@@ -220,7 +220,7 @@ public class HillsManager : MonoBehaviour
 	/// Public, so the scene's saved value decides it. The default is false.
 	/// </summary>
 	public bool skip_intro;
-	private Transform dummyTransform;
+	private Transform curcam_dest;
 	static string[] names = { "TinkyWinky", "Dipsy", "LaaLaa", "Po" };
 	public virtual void Awake()
 	{
@@ -243,7 +243,7 @@ public class HillsManager : MonoBehaviour
 			return;
 		ptrCameraAudioSource.PlayOneShot(introthemeClip);
 		MoveTubbiesToIntroWaypoints(true);
-		dummyTransform = meetingpoint_views[0].camera.transform;
+		curcam_dest = meetingpoint_views[0].camera.transform;
 		campos_snap = true;
 	}
 	/// <summary>
@@ -274,10 +274,10 @@ public class HillsManager : MonoBehaviour
 		UpdateSpecialFX();
 		if (curcam_state == HMCameraState.LookingAtTubby || curcam_state == HMCameraState.MovingToObjectFocus || curcam_state == HMCameraState.FocusOnObject)
 			PointCameraAtTubby(0);
-		else if (dummyTransform != null)
+		else if (curcam_dest != null)
 		{
-			curcam.transform.position = campos_snap ? dummyTransform.position : Vector3.Lerp(curcam.transform.position, dummyTransform.position, Time.deltaTime);
-			curcam.transform.rotation = campos_snap ? dummyTransform.rotation : Quaternion.Slerp(curcam.transform.rotation, dummyTransform.rotation, 2 * Time.deltaTime);
+			curcam.transform.position = campos_snap ? curcam_dest.position : Vector3.Lerp(curcam.transform.position, curcam_dest.position, Time.deltaTime);
+			curcam.transform.rotation = campos_snap ? curcam_dest.rotation : Quaternion.Slerp(curcam.transform.rotation, curcam_dest.rotation, 2 * Time.deltaTime);
 			campos_snap = false;
 		}
 		var state = curcam_state.ToString();
@@ -363,7 +363,7 @@ public class HillsManager : MonoBehaviour
 			return;
 		curpartner_tubby_object.GetComponent<TubbyHillsActivity>().SetAgainAgainWP(views[curview_index].starting_wps[curpartner_tubby], 0, false);
 		partnertubby_state = HMTubbyState.MovingOut;
-		dummyTransform = views[curview_index].camera.transform;
+		curcam_dest = views[curview_index].camera.transform;
 		curcam_timer = 2;
 		curcam_state = HMCameraState.LeavingMeetingPoint;
 	}
@@ -427,7 +427,7 @@ public class HillsManager : MonoBehaviour
 			return;
 		curfollowing_tubby_object.GetComponent<TubbyHillsActivity>().SetMeetingPlaceWP(meetingpoint_views[curview_index].starting_wps[curfollowing_tubby]);
 		curpartner_tubby_object.GetComponent<TubbyHillsActivity>().SetMeetingPlaceWP(meetingpoint_views[curview_index].starting_wps[curpartner_tubby]);
-		dummyTransform = meetingpoint_views[curview_index].camera.transform;
+		curcam_dest = meetingpoint_views[curview_index].camera.transform;
 		curcam_timer = 4;
 		curcam_state = HMCameraState.MovingToMeetingPoint;
 	}
@@ -444,7 +444,7 @@ public class HillsManager : MonoBehaviour
 			return;
 		MoveTubbiesToAgainAgainWaypoints(true);
 		curpartner_tubby_object.GetComponent<TubbyHillsActivity>().PlaySoundAgainDelayed(1);
-		dummyTransform = meetingpoint_views[views.Length - 1].camera.transform;
+		curcam_dest = meetingpoint_views[views.Length - 1].camera.transform;
 		campos_snap = true;
 		curcam.GetComponent<FadeInOut>().fadeIn();
 		touchCount = 0;
@@ -486,7 +486,7 @@ public class HillsManager : MonoBehaviour
 		if ((curcam_timer -= Time.deltaTime) > 0)
 			return;
 		curview_index = glob_valley_index;
-		dummyTransform = views[curview_index].camera.transform;
+		curcam_dest = views[curview_index].camera.transform;
 		campos_snap = true;
 		curfollowing_tubby_object = GameObject.Find(names[curfollowing_tubby]);
 		curfollowing_tubby_object.GetComponent<TubbyHillsActivity>().SetStartingWP(views[curview_index].starting_wps[curfollowing_tubby], 1, true);
